@@ -1,0 +1,97 @@
+using System;
+using System.Text;
+using System.Linq;
+using System.Xml;
+
+using IkGlobal;
+using IkCore;
+using IkCore.DataFile;
+
+namespace IkModel
+{
+    public class IkOptionFold : IkOptionModelObj
+    {
+        // life:
+
+        public IkOptionFold()
+        {
+            // Both constructors go through Init, so every property holds a default before any XML
+            // is read.
+            Init(null, "");
+        }
+
+        public IkOptionFold(BaseStream data)
+        {
+            Init(data, "");
+        }
+
+        public IkRtn Init(BaseStream data, string xml)
+        {
+            // Defaults stay in place when the XML is empty, since ParseXml then returns without
+            // touching them.
+            Name = "NoName";
+            Psw = String.Empty;
+            Comment = String.Empty;
+            ItemType = IkItemType.Ids.Fold;
+
+            Data = data;
+
+            ParseXml(xml);
+
+            return IkRtn.Ok;
+        }
+
+        // load/save:
+
+        public override void ParseXml(string text)
+        {
+            // Empty or null text keeps the defaults set by Init rather than failing in LoadXml.
+            if (String.IsNullOrEmpty(text))
+            {
+                return;
+            }
+
+            // A null resolver stops LoadXml from fetching external DTDs or entities named in the
+            // stored text.
+            IkSys.XmlDoc.XmlResolver = null;
+            IkSys.XmlDoc.LoadXml(text);
+
+            // Index 1 skips the XML declaration; text without a declaration would put the setting
+            // node at index 0 instead.
+            XmlNode node = IkSys.XmlDoc.ChildNodes[1];
+
+            // Every attribute must be present, or the indexer yields null and reading Value
+            // throws.
+            Name = node.Attributes["Name"].Value;
+            Psw = node.Attributes["Psw"].Value;
+            Comment = node.Attributes["Comment"].Value;
+
+            ItemType = IkItemType.TxtToId(node.Attributes["Type"].Value);
+        }
+
+
+        public override string BuildXml(StringBuilder text = null)
+        {
+            if (text == null)
+            {
+                text = new StringBuilder(1024);
+                text.Append("<?xml version=\"1.0\" encoding=\"utf-8\"?>");
+            }
+
+            // Name and Comment are replaced in place with their formatted values, so calling
+            // BuildXml twice formats them twice.
+            Name = IkText.FormatValueByXMLKeyWord(Name);
+            Comment = IkText.FormatValueByXMLKeyWord(Comment);
+
+            text.Append("\r\n<FileSetting ");
+            text.Append("Name=\"" + Name + "\" ");
+            text.Append("Comment=\"" + Comment + "\" ");
+            text.Append("Type=\"" + ItemType + "\" ");
+            // Psw is written without the formatting applied to Name and Comment.
+            text.Append("Psw=\"" + Psw + "\" ");
+            text.Append("/>");
+
+            return text.ToString();
+        }
+    }
+}
