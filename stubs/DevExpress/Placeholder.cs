@@ -1,0 +1,1 @@
+// Stand-in for DevExpress (not served by any registry).
