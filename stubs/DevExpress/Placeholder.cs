@@ -1,1 +1,0 @@
-// Stand-in for DevExpress (not served by any registry).
