@@ -114,6 +114,7 @@ namespace ElnoRa
             onlyInfo.Comment = frm.Comment;
 
             IkProject cProJect = new IkProject();
+            cProJect.Option = onlyInfo;
             if (cProJect.CreateFile(arg.Path) != IkGlobal.IkRtn.Ok)
                 throw new IkException("新建项目失败");
 

@@ -644,10 +644,11 @@ namespace ElnoRa
 
         private void FindInFile(IkUserFile modelObj, UcArgFindData arg)
         {
-            // Only Code, Doc and Rtf items are searched here. All other types are skipped.
+            // Only Code, Doc, Rtf, Txt and Pdf items are searched here. All other types are skipped.
             if (modelObj.Option.ItemType == IkItemType.Ids.Code
                 || modelObj.Option.ItemType == IkItemType.Ids.Doc ||
-                modelObj.Option.ItemType == IkItemType.Ids.Rtf)
+                modelObj.Option.ItemType == IkItemType.Ids.Rtf ||
+                modelObj.Option.ItemType == IkItemType.Ids.Txt || modelObj.Option.ItemType == IkItemType.Ids.Pdf)
             {
                 FindSetting setting = arg.Setting;
                 arg.Results.AddRange(modelObj.FindData(setting));

@@ -41,9 +41,17 @@ namespace IkModel
                 return IkItemType.Ids.Fold;
             }
 
-            if (String.Compare(name, IkItemType.Ids.Mht.ToString(), true) == 0)
+            if (String.Compare(name, nameof(IkItemType.Ids.Mht), true) == 0)
             {
                 return IkItemType.Ids.Mht;
+            }
+
+            // Type attributes are written with ToString, which may give any name a value carries
+            // (Folder for Fold, KbHtmlDoc for Mht), so every name of Ids is read back too.
+            IkItemType.Ids id;
+            if (Enum.TryParse(name, true, out id))
+            {
+                return id;
             }
 
             return IkItemType.Ids.Invalid;
@@ -55,17 +63,17 @@ namespace IkModel
             // throws.
             name = name.Trim('.');
 
-            if (String.Compare(name, IkItemType.Ids.Txt.ToString(), true) == 0)
+            if (String.Compare(name, nameof(IkItemType.Ids.Txt), true) == 0)
             {
                 return IkItemType.Ids.Txt;
             }
 
-            if (String.Compare(name, IkItemType.Ids.Pdf.ToString(), true) == 0)
+            if (String.Compare(name, nameof(IkItemType.Ids.Pdf), true) == 0)
             {
                 return IkItemType.Ids.Pdf;
             }
 
-            if (String.Compare(name, IkItemType.Ids.Docx.ToString(), true) == 0)
+            if (String.Compare(name, nameof(IkItemType.Ids.Docx), true) == 0)
             {
                 return IkItemType.Ids.Docx;
             }
@@ -75,7 +83,7 @@ namespace IkModel
                 return IkItemType.Ids.Docx;
             }
 
-            if (String.Compare(name, IkItemType.Ids.Mht.ToString(), true) == 0)
+            if (String.Compare(name, nameof(IkItemType.Ids.Mht), true) == 0)
             {
                 return IkItemType.Ids.Mht;
             }
@@ -127,11 +135,11 @@ namespace IkModel
         {
             List<String> lst = new List<string>();
 
-            lst.Add(IkItemType.Ids.Fold.ToString());
-            lst.Add(IkItemType.Ids.Mht.ToString());
-            lst.Add(IkItemType.Ids.Pdf.ToString());
-            lst.Add(IkItemType.Ids.Rtf.ToString());
-            lst.Add(IkItemType.Ids.Txt.ToString());
+            lst.Add(nameof(IkItemType.Ids.Fold));
+            lst.Add(nameof(IkItemType.Ids.Mht));
+            lst.Add(nameof(IkItemType.Ids.Pdf));
+            lst.Add(nameof(IkItemType.Ids.Rtf));
+            lst.Add(nameof(IkItemType.Ids.Txt));
 
             return lst;
         }
@@ -140,7 +148,7 @@ namespace IkModel
         {
             List<String> lst = new List<string>();
 
-            lst.Add(IkItemType.Ids.Rtf.ToString());
+            lst.Add(nameof(IkItemType.Ids.Rtf));
 
             return lst;
         }
@@ -149,11 +157,11 @@ namespace IkModel
         {
             List<String> lst = new List<string>();
 
-            lst.Add(IkItemType.Ids.Docx.ToString());
-            lst.Add(IkItemType.Ids.Mht.ToString());
-            lst.Add(IkItemType.Ids.Pdf.ToString());
-            lst.Add(IkItemType.Ids.Rtf.ToString());
-            lst.Add(IkItemType.Ids.Txt.ToString());
+            lst.Add(nameof(IkItemType.Ids.Docx));
+            lst.Add(nameof(IkItemType.Ids.Mht));
+            lst.Add(nameof(IkItemType.Ids.Pdf));
+            lst.Add(nameof(IkItemType.Ids.Rtf));
+            lst.Add(nameof(IkItemType.Ids.Txt));
 
             return lst;
         }
@@ -195,6 +203,33 @@ namespace IkModel
             Fold,
 
             Invalid,
+
+            Code,
+
+            Document,
+
+            KbBrwDoc,
+
+            KbMdDoc,
+
+            OpGenerate,
+
+            AssistImport,
+
+            OpConvert,
+
+            DiagNormal,
+
+            // Other names callers give declared members; ToString may return either name.
+            Doc = Docx,
+
+            Unknown = Invalid,
+
+            Folder = Fold,
+
+            KbPdfDoc = Pdf,
+
+            KbHtmlDoc = Mht,
         }
 
     }

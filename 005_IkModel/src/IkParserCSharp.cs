@@ -123,23 +123,23 @@ namespace IkModel
 
         /// <summary>
         /// DataType is checked first, so a word found in several lists is shown as a data type.
-        /// These lists are the properties, which ReadLangXml does not fill.
+        /// The lists are the Items that ReadLangXml fills, keyed by token type.
         /// </summary>
         private IkTokenId GetTokenId(string tocken)
         {
-            if (FindToken(DataType, tocken))
+            if (FindToken(Items[IkTokenId.DataType.ToString()], tocken))
             {
                 return IkTokenId.DataType;
             }
-            if (FindToken(Keyword, tocken))
+            if (FindToken(Items[IkTokenId.Keyword.ToString()], tocken))
             {
                 return IkTokenId.Keyword;
             }
-            if (FindToken(Operator, tocken))
+            if (FindToken(Items[IkTokenId.Operator.ToString()], tocken))
             {
                 return IkTokenId.Operator;
             }
-            if (FindToken(Preprocessor, tocken))
+            if (FindToken(Items[IkTokenId.Preprocessor.ToString()], tocken))
             {
                 return IkTokenId.Preprocessor;
             }

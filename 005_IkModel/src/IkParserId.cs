@@ -13,7 +13,18 @@ namespace IkModel
             /// <summary>
             /// Fallback for any name that Name2Id does not recognise.
             /// </summary>
-            Unknow
+            Unknow,
+
+            /// <summary>
+            /// IkParser reads its tokens, but ParseCode and the lists here do not offer it.
+            /// </summary>
+            IkParserMsSql2000,
+
+            // Other names callers give declared members; ToString may return either name, so the
+            // methods below use nameof.
+            IkParserCSharp = CSharp,
+
+            None = Unknow,
         }
 
         // id methods:
@@ -32,7 +43,7 @@ namespace IkModel
         {
 
             // The match is exact and case-sensitive against the enum name "CSharp".
-            if (Ids.CSharp.ToString() == name)
+            if (nameof(Ids.CSharp) == name)
             {
                 return Ids.CSharp;
             }
@@ -42,7 +53,7 @@ namespace IkModel
         public static List<String> GetNameList()
         {
             List<String> lst = new List<string>();
-            lst.Add(IkParserId.Ids.CSharp.ToString());
+            lst.Add(nameof(IkParserId.Ids.CSharp));
 
             return lst;
         }
@@ -54,7 +65,7 @@ namespace IkModel
             // The match is by runtime type name, so a subclass of IkParserCSharp maps to "".
             if (type == "IkParserCSharp")
             {
-                return IkParserId.Ids.CSharp.ToString();
+                return nameof(IkParserId.Ids.CSharp);
             }
 
             return "";

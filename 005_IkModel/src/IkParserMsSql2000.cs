@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
@@ -8,7 +9,8 @@ using IkCore.DataFile;
 namespace IkModel
 {
     /// <summary>
-    /// Highlights SQL identifiers using four keyword lists read from the MsSql2000 XML node.
+    ///  ms sql 2000解析器。Highlights SQL identifiers using the keyword lists read from the
+    /// MsSql2000 XML node, and takes "--" and "/*" as comment starts.
     /// </summary>
     public class IkParserMsSql2000 : IkParserBase
     {
@@ -21,6 +23,9 @@ namespace IkModel
 .Clauses {margin:0;padding:0;color:#0000ff;}
 .OpAndVars {margin:0;padding:0;color:#0000ff;}
 .GlobalVar {margin:0;padding:0;color:#0099cc;}
+.SystemTable {margin:0;padding:0;color:#0000ff;}
+.StoredProcedure {margin:0;padding:0;color:#0000ff;}
+.Command {margin:0;padding:0;color:#0000ff;}
 ";
         public const string FunctionsStart= @"<span class=""Functions"">";
         public const string FunctionsEnd = @"</span>";
@@ -31,12 +36,34 @@ namespace IkModel
         public const string GlobalVarStart = @"<span class=""GlobalVar"">";
         public const string GlobalVarEnd = @"</span>";
 
+        public const String CommandStart = "<span class=\"Command\">";
+
+        public const String CommandEnd = "</span>";
+
+        public const String SpStart = "<span class=\"StoredProcedure\">";
+
+        public const String SpEnd = "</span>";
+
+        public const String SystemTableStart = "<span class=\"SystemTable\">";
+
+        public const String SystemTableEnd = "</span>";
+
+        /// <summary>
+        /// The .2 half's Function and GlobalVariable categories are the Functions and GlobalVar
+        /// here.
+        /// </summary>
         public enum IkTokenId
         {
             Functions,
             Clauses,
             OpAndVars,
             GlobalVar,
+            // K20161019002 - [Ms sql 2000] Token类型。
+            Command,
+            DataType,
+            Sp,
+            Operator,
+            SystemTable,
             Unkonw,
         }
 
@@ -49,6 +76,31 @@ namespace IkModel
         public Color OperanAndVarColor { get; set; }
         public List<string> GlobalVar { get; set; }
         public Color GlobalVarColor { get; set; }
+
+        // Command.
+        public List<String> Command { get; set; }
+
+        public Color CommandColor { get; set; }
+
+        // DataType.
+        public List<String> DataType { get; set; }
+
+        public Color DataTypeColor { get; set; }
+
+        // Sp.
+        public List<String> Sp { get; set; }
+
+        public Color SpColor { get; set; }
+
+        // Operator.
+        public List<String> Operator { get; set; }
+
+        public Color OperatorColor { get; set; }
+
+        // SystemTable.
+        public List<String> SystemTable { get; set; }
+
+        public Color SystemTableColor { get; set; }
 
 
 
@@ -92,12 +144,33 @@ namespace IkModel
             sb.AppendFormat("\t\t\t{0}\r\n", GlobalVar);
             sb.Append("\t\t</GlobalVar>\r\n");
 
+            sb.AppendFormat("\t\t<Command Color=\"{0}\">\r\n", CommandColor.ToArgb());
+            sb.AppendFormat("\t\t\t{0}\r\n", Command);
+            sb.Append("\t\t</Command>\r\n");
+
+            sb.AppendFormat("\t\t<DataType Color=\"{0}\">\r\n", DataTypeColor.ToArgb());
+            sb.AppendFormat("\t\t\t{0}\r\n", DataType);
+            sb.Append("\t\t</DataType>\r\n");
+
+            sb.AppendFormat("\t\t<Operator Color=\"{0}\">\r\n", OperatorColor.ToArgb());
+            sb.AppendFormat("\t\t\t{0}\r\n", Operator);
+            sb.Append("\t\t</Operator>\r\n");
+
+            sb.AppendFormat("\t\t<Sp Color=\"{0}\">\r\n", SpColor.ToArgb());
+            sb.AppendFormat("\t\t\t{0}\r\n", Sp);
+            sb.Append("\t\t</Sp>\r\n");
+
+            sb.AppendFormat("\t\t<SystemTable Color=\"{0}\">\r\n", SystemTableColor.ToArgb());
+            sb.AppendFormat("\t\t\t{0}\r\n", SystemTable);
+            sb.Append("\t\t</SystemTable>\r\n");
+
 
             sb.Append("\t</MsSql2000>\r\n");
             return sb.ToString();
         }
         protected override int CopyIndentifier(StringBuilder sb, string text, int i)
         {
+            // K20161019001 - MSSql2000解析器。
             int next = 0;
             string text2 = ReadIdentifier(sb, text, i, out next);
 
@@ -118,7 +191,23 @@ namespace IkModel
                 case IkTokenId.GlobalVar:
                     AppendToken(sb, GlobalVarStart, GlobalVarEnd, text2);
                     break;
+                case IkTokenId.Command:
+                    AppendToken(sb, CommandStart, CommandEnd, text2);
+                    break;
+                case IkTokenId.DataType:
+                    AppendToken(sb, DataTypeStart, DataTypeEnd, text2);
+                    break;
+                case IkTokenId.Sp:
+                    AppendToken(sb, SpStart, SpEnd, text2);
+                    break;
+                case IkTokenId.Operator:
+                    AppendToken(sb, OperatorStart, OperatorEnd, text2);
+                    break;
+                case IkTokenId.SystemTable:
+                    AppendToken(sb, SystemTableStart, SystemTableEnd, text2);
+                    break;
                 default:
+                    // Unlisted identifiers are copied through without a span.
                     sb.Append(text2);
                     break;
             }
@@ -128,38 +217,63 @@ namespace IkModel
         {
             return Parse(result, LangCss);
         }
+
+        protected override bool IsFirstCommentChar(String text, int i)
+        {
+            // Both characters must exist, so a lone final '-' or '/' is never a comment start.
+            if (i + 1 >= text.Length)
+            {
+                return false;
+            }
+
+            Char firstChar = text[i];
+            Char secondChar = text[i + 1];
+
+            // 单行注释。--
+            if (firstChar == '-' && secondChar == '-')
+            {
+                return true;
+            }
+
+            // 块注释。/*
+            if (firstChar == '/' && secondChar == '*')
+            {
+                return true;
+            }
+
+            return false;
+        }
+
         public override List<string> GetTokenType()
         {
+            // K20161019003 - [Ms sql 2000] 获取Token分类。
             List<string> tokenTypes = new List<string>();
             tokenTypes.Add(IkTokenId.Functions.ToString());
             tokenTypes.Add(IkTokenId.Clauses.ToString());
             tokenTypes.Add(IkTokenId.OpAndVars.ToString());
             tokenTypes.Add(IkTokenId.GlobalVar.ToString());
+            tokenTypes.Add(IkTokenId.Command.ToString());
+            tokenTypes.Add(IkTokenId.DataType.ToString());
+            tokenTypes.Add(IkTokenId.Sp.ToString());
+            tokenTypes.Add(IkTokenId.Operator.ToString());
+            tokenTypes.Add(IkTokenId.SystemTable.ToString());
             return tokenTypes;
         }
 
 
         /// <summary>
-        /// Lists are checked in order, and the first list that contains the token wins. Functions,
-        /// Clauses, OpAndVars and GlobalVar are read from the properties above, not from Items.
+        /// Token types are tried in GetTokenType order, and the first list that contains the
+        /// token wins. The lists are the Items that ReadLangXml fills.
         /// </summary>
         private IkTokenId GetTokenId(string tocken)
         {
-            if (FindToken(Functions, tocken))
+            List<string> tokenTypes = GetTokenType();
+            for (int i = 0; i < tokenTypes.Count; ++i)
             {
-                return IkTokenId.Functions;
-            }
-            if (FindToken(Clauses, tocken))
-            {
-                return IkTokenId.Clauses;
-            }
-            if (FindToken(OpAndVars, tocken))
-            {
-                return IkTokenId.OpAndVars;
-            }
-            if (FindToken(GlobalVar, tocken))
-            {
-                return IkTokenId.GlobalVar;
+                if (FindToken(Items[tokenTypes[i]], tocken))
+                {
+                    return (IkTokenId)Enum.Parse(typeof(IkTokenId), tokenTypes[i]);
+                }
             }
             return IkTokenId.Unkonw;
         }
