@@ -184,6 +184,8 @@ namespace LanleTro
             strTempAES += tmp[tmp.Count - 1];
 
             string strTempDes = DecodeAES(strTempAES, AESKey, AESIv);
+            // Text that is not this licence's encoding decodes to "": say so instead of throwing.
+            if (string.IsNullOrEmpty(strTempDes)) return string.Empty;
             string plaintext = DecodeDES(strTempDes, keyMLDes, ivMLDes);
 
             return plaintext;

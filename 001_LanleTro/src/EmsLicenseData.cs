@@ -79,7 +79,8 @@ namespace LanleTro
 
             if (string.IsNullOrEmpty(context)) return "1001";
 
-            var text = enc.DecodeModelLicenseNew(context);
+            // The model licence is the part before "@"; the EMLib licence follows it.
+            var text = enc.DecodeModelLicenseNew(context.Split('@')[0]);
 
             if (string.IsNullOrEmpty(text)) return "1001";
 
