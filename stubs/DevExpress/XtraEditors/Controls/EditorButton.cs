@@ -1,0 +1,22 @@
+// Stand-in for DevExpress (not served by any registry): the buttons of a button editor; kept for
+// the callers, the toolbar combo draws its own drop-down button.
+using DevExpress.XtraBars;
+
+namespace DevExpress.XtraEditors.Controls
+{
+    public enum ButtonPredefines { Combo }
+
+    public class EditorButton
+    {
+        public ButtonPredefines Kind { get; }
+
+        public EditorButton(ButtonPredefines kind)
+        {
+            Kind = kind;
+        }
+    }
+
+    public class EditorButtonCollection : ComponentList<EditorButton>
+    {
+    }
+}
