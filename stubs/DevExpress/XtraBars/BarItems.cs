@@ -187,7 +187,6 @@ namespace DevExpress.XtraBars
         {
             var e = new ItemClickEventArgs(this, link);
             ItemClick?.Invoke(this, e);
-            Manager?.RaiseItemClick(e);
         }
 
         internal virtual void OnShortcut()

@@ -74,7 +74,6 @@ namespace DevExpress.XtraBars
             }
         }
 
-        public event ItemClickEventHandler ItemClick;
         public event ShortcutItemClickEventHandler ShortcutItemClick;
 
         public BarManager()
@@ -113,11 +112,6 @@ namespace DevExpress.XtraBars
         {
             if (_initLevel > 0 || _form == null) return;
             foreach (var bar in Bars) bar.Attach();
-        }
-
-        internal void RaiseItemClick(ItemClickEventArgs e)
-        {
-            ItemClick?.Invoke(this, e);
         }
 
         internal BarDockControl DockControl(BarDockStyle style)
