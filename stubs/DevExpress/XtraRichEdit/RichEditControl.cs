@@ -53,17 +53,64 @@ namespace DevExpress.XtraRichEdit
             set
             {
                 value = value ?? "";
-                if (value.TrimStart().StartsWith(@"{\rtf", StringComparison.Ordinal))
-                    Rtf = value;
-                else
+                if (!value.TrimStart().StartsWith(@"{\rtf", StringComparison.Ordinal))
+                {
                     Text = value;
+                    return;
+                }
+                var runs = new List<RtfFormat.Run>();
+                Text = RtfFormat.Read(value, Font, runs);
+                Format(0, runs);
             }
         }
 
         /// <summary>Tags dropped, line breaks kept, text coloured from the page's CSS.</summary>
         public string HtmlText
         {
-            set { RtfText = RtfFormat.FromHtml(value ?? "", Font); }
+            set
+            {
+                var runs = new List<RtfFormat.Run>();
+                Text = RtfFormat.FromHtml(value ?? "", Font, runs);
+                Format(0, runs);
+            }
+        }
+
+        internal void InsertRtf(int at, string rtf)
+        {
+            var runs = new List<RtfFormat.Run>();
+            string text = RtfFormat.Read(rtf, Font, runs);
+            Select(at, 0);
+            SelectedText = text;
+            Format(at, runs);
+            Select(at + text.Length, 0);
+        }
+
+        // Mono's own RTF reader puts non-ASCII text in the format of the text before it and
+        // drops the bytes of double-byte code pages (Chinese RTF from Word or WordPad), so the
+        // text goes in plain and the runs are put on it here, a line at a time: Mono fails on
+        // a format across a line end.
+        void Format(int at, List<RtfFormat.Run> runs)
+        {
+            string text = Text;
+            _walking = true;
+            foreach (RtfFormat.Run run in runs)
+            {
+                for (int i = at; i < at + run.Length; i++)
+                {
+                    int end = text.IndexOf('\n', i, at + run.Length - i);
+                    end = end < 0 ? at + run.Length : end;
+                    if (end > i)
+                    {
+                        Select(i, end - i);
+                        SelectionFont = run.Font;
+                        SelectionColor = run.Color.IsEmpty ? ForeColor : run.Color;
+                    }
+                    i = end;
+                }
+                at += run.Length;
+            }
+            Select(0, 0);
+            _walking = false;
         }
 
         // Doc is read as a docx stream too. Only the paragraphs' text goes in and out.
@@ -94,8 +141,8 @@ namespace DevExpress.XtraRichEdit
             }
         }
 
-        // Mono's own RTF writer mis-escapes text that its reader took in through \u (Chinese text
-        // among it), so the RTF is written here from the text and the runs of font and colour.
+        // Mono's own RTF writer mis-escapes text that came in through \u (Chinese text among it),
+        // so the RTF is written here from the text and the runs of font and colour.
         string WriteRtf()
         {
             string text = Text;

@@ -40,19 +40,7 @@ namespace DevExpress.XtraRichEdit.API.Native
 
         public void InsertRtfText(DocumentPosition pos, string rtfText)
         {
-            // Mono puts inserted paragraphs after the caret's line, the last one joined to the
-            // next line: splitting the line at the caret first makes them land in order (at the
-            // very end they land right, and a split there trips Mono up).
-            bool lines;
-            using (var probe = new System.Windows.Forms.RichTextBox { Rtf = rtfText })
-                lines = probe.Text.Contains("\n");
-            Editor.Select(pos.ToInt(), 0);
-            if (lines && pos.ToInt() < Editor.TextLength)
-            {
-                Editor.SelectedText = "\n";
-                Editor.Select(pos.ToInt(), 0);
-            }
-            Editor.SelectedRtf = rtfText;
+            Editor.InsertRtf(pos.ToInt(), rtfText);
         }
     }
 
