@@ -146,7 +146,8 @@ namespace DevExpress.XtraRichEdit
         string WriteRtf()
         {
             string text = Text;
-            int selStart = SelectionStart, selLength = SelectionLength;
+            // Mono counts a line end twice in SelectionLength.
+            int selStart = SelectionStart, selLength = SelectedText.Length;
             int top = GetCharIndexFromPosition(new System.Drawing.Point(1, 1));
             _walking = true;
             var runs = new List<RtfFormat.Run>();

@@ -55,7 +55,8 @@ namespace DevExpress.XtraRichEdit.API.Native
 
         public DocumentRange Selection
         {
-            get { return new DocumentRange(Editor.SelectionStart, Editor.SelectionLength); }
+            // Mono counts a line end twice in SelectionLength.
+            get { return new DocumentRange(Editor.SelectionStart, Editor.SelectedText.Length); }
             set { Editor.Select(value.Start.ToInt(), value.Length); }
         }
 
