@@ -125,7 +125,9 @@ namespace IkModel
 
         public static string IdToTxt(IkItemType.Ids id)
         {
-            return id.ToString();
+            // The declared names of the first values, as ToString may give another name of one.
+            string[] names = { nameof(Ids.Txt), nameof(Ids.Pdf), nameof(Ids.Docx), nameof(Ids.Rtf), nameof(Ids.Mht), nameof(Ids.Fold), nameof(Ids.Invalid) };
+            return (int)id < names.Length ? names[(int)id] : id.ToString();
         }
 
         /// <summary>

@@ -198,6 +198,16 @@ namespace ElnoRa.Tests
         }
 
         [Fact]
+        public void ItemTypeNamesReadBackWhateverNameToStringGives()
+        {
+            Assert.Equal("Docx", IkItemType.IdToTxt(IkItemType.SuffixToId(".docx")));
+            Assert.Equal(IkItemType.Ids.Mht, IkItemType.TxtToId(IkItemType.Ids.KbHtmlDoc.ToString()));
+            Assert.Equal(IkItemType.Ids.Fold, IkItemType.TxtToId(IkItemType.Ids.Folder.ToString()));
+            Assert.Equal(new List<string> { "Docx", "Mht", "Pdf", "Rtf", "Txt" }, IkItemType.GetImportableList());
+            Assert.Equal(new List<string> { "CSharp" }, IkParserId.GetNameList());
+        }
+
+        [Fact]
         public void BuildNameByDateNeverRepeats()
         {
             List<string> names = Enumerable.Range(0, 2000).Select(i => IkText.BuildNameByDate()).ToList();
