@@ -8,13 +8,10 @@ using System.Xml;
 using System.Windows.Forms;
 using System.IO;
 
-using DevExpress.RichEdit.Export.Rtf;
-using DevExpress.XtraBars.Docking2010;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraPdfViewer;
 using DevExpress.XtraRichEdit;
-using DevExpress.XtraRichEdit.Internal;
 using DevExpress.XtraRichEdit.API.Native;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Xml;
-using WULib.Xml;
 using IkGlobal;
 
 namespace ElnoRa

@@ -11,7 +11,7 @@ namespace ElnoRa
     /// </summary>
     public class UcArgContext
     {
-        public Form   MainForm    { get; set; }
+        public System.Windows.Forms.Form MainForm { get; set; }
 
         public ElnoRaModel BizModel { get; set; }
 

@@ -11,7 +11,7 @@ namespace ElnoRa
     {
         public IkUserFile ModelObj { get; set; }
 
-        public Form Form { get; set; }
+        public System.Windows.Forms.Form Form { get; set; }
 
         public byte[] Data { get; set; }
 

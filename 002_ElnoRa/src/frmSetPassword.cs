@@ -2,10 +2,8 @@ using System;
 using System.Windows.Forms;
 
 using IkGlobal;
-using IkGlobal.CoreApi;
 using IkControl;
 using IkModel;
-using IkModel.Facade;
 
 namespace ElnoRa
 {

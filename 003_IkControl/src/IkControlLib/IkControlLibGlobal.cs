@@ -1,10 +1,6 @@
 using System.Windows.Forms;
 using DevExpress.XtraTreeList.Nodes;
-using IkModelLib.Model;
-using IkCoreLib;
 using DevExpress.XtraTreeList;
-using IkModelLib.Biz;
-using IkModelLib.String;
 using DevExpress.XtraEditors;
 using DevExpress.XtraRichEdit;
 using DevExpress.XtraRichEdit.API.Native;

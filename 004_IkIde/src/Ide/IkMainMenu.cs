@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
-using Ui.Menu;
-using Ui.Tab;
 
 namespace IkIde.Ide
 {

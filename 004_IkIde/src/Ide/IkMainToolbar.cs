@@ -189,11 +189,16 @@ namespace IkIde.Ide
         }
 
         /// <summary>
-        /// Empty; none of the private build methods is called from anywhere in this class, so the
-        /// bar properties stay null until something else builds them.
+        /// Builds the six main toolbars; each starts hidden.
         /// </summary>
         public void InitTool()
         {
+            BuildEditBar();
+            BuildParagraphBar();
+            BuildFontBar();
+            BuildLinkBar();
+            BuildBrowserBar();
+            BuildPdfCommonBar();
         }
 
         #region 编辑工具条

@@ -1,0 +1,117 @@
+using System;
+using System.Windows.Forms;
+using IkModel;
+
+namespace ElnoRa
+{
+    /// <summary>
+    /// Base of the document windows: the item shown, its changed flag (a trailing " *" in the
+    /// caption) and the choice of window by item type.
+    /// </summary>
+    public partial class frmFileBase : System.Windows.Forms.Form
+    {
+        private const string ChangedMark = " *";
+        private bool _needSave;
+        private bool _quitting;
+
+        public IkUserFile ModelObj { get; set; }
+
+        public bool NeedSave
+        {
+            get { return _needSave; }
+            set
+            {
+                _needSave = value;
+                Text = BuildCaption(Text);
+            }
+        }
+
+        public frmFileBase()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Txt and Mht open in frmRtf, the one window that shows text: it takes text that is not
+        /// RTF as plain text, and what it saves it reads back the same.
+        /// </summary>
+        public static frmFileBase CreateObj(IkItemType.Ids type)
+        {
+            if (type == IkItemType.Ids.Docx)
+                return new frmDoc();
+            if (type == IkItemType.Ids.Pdf)
+                return new frmPdf();
+            return new frmRtf();
+        }
+
+        public virtual void Init(IkUserFile file)
+        {
+            ModelObj = file;
+        }
+
+        public virtual byte[] GetData()
+        {
+            return null;
+        }
+
+        public void ProcessTextChanged()
+        {
+            NeedSave = true;
+        }
+
+        public void ProcessTextSaved()
+        {
+            NeedSave = false;
+        }
+
+        /// <summary>
+        /// Closes without asking; the callers have already saved or dropped the changes.
+        /// </summary>
+        public void QuitForm()
+        {
+            _quitting = true;
+            Close();
+        }
+
+        private string BuildCaption(string text)
+        {
+            string name = text.EndsWith(ChangedMark) ? text.Substring(0, text.Length - ChangedMark.Length) : text;
+            return _needSave ? name + ChangedMark : name;
+        }
+
+        /// <summary>
+        /// OpenFile and RenameObj set the bare item name; the mark is put back while a change is
+        /// unsaved.
+        /// </summary>
+        protected override void OnTextChanged(EventArgs e)
+        {
+            string caption = BuildCaption(Text);
+            if (caption != Text)
+            {
+                Text = caption;
+                return;
+            }
+            base.OnTextChanged(e);
+        }
+
+        /// <summary>
+        /// The close box goes the way of File > 关闭 (ElnoRaModel.CloseFile), so a changed document
+        /// is offered for saving; that call runs after this event, and closes through QuitForm.
+        /// </summary>
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            frmMain main = MdiParent as frmMain;
+            if (!_quitting && e.CloseReason == CloseReason.UserClosing && main != null)
+            {
+                e.Cancel = true;
+                BeginInvoke(new MethodInvoker(delegate
+                {
+                    UcArgCloseFile arg = new UcArgCloseFile(main.Context);
+                    arg.BuildArg(this);
+                    main.Context.BizModel.CloseFile(arg);
+                }));
+            }
+            base.OnFormClosing(e);
+        }
+    }
+}
