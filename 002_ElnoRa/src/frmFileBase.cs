@@ -95,8 +95,8 @@ namespace ElnoRa
         }
 
         /// <summary>
-        /// The close box goes the way of File > 关闭 (ElnoRaModel.CloseFile), so a changed document
-        /// is offered for saving; that call runs after this event, and closes through QuitForm.
+        /// The close box goes the way of File > 关闭 (frmMain.CloseFile), so a changed document is
+        /// offered for saving; that call runs after this event, and closes through QuitForm.
         /// </summary>
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
@@ -104,12 +104,7 @@ namespace ElnoRa
             if (!_quitting && e.CloseReason == CloseReason.UserClosing && main != null)
             {
                 e.Cancel = true;
-                BeginInvoke(new MethodInvoker(delegate
-                {
-                    UcArgCloseFile arg = new UcArgCloseFile(main.Context);
-                    arg.BuildArg(this);
-                    main.Context.BizModel.CloseFile(arg);
-                }));
+                BeginInvoke(new MethodInvoker(delegate { main.CloseFile(this); }));
             }
             base.OnFormClosing(e);
         }
