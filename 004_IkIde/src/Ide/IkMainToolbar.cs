@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
-using DevExpress.XtraEditors.Container;
 using DevExpress.XtraPdfViewer;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
