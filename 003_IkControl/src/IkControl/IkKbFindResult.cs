@@ -21,21 +21,21 @@ namespace IkControl
             colMessage.Name = "colMessage";
             colMessage.Visible = true;
             colMessage.VisibleIndex = 0;
-            colMessage.Width = 600;
             Columns.Add(colMessage);
+            // A flat list: no root indent, and the one column fills the pane.
+            OptionsView.ShowRoot = false;
+            OptionsView.AutoWidth = true;
             Name = "IkKbFindResult";
         }
 
         public void FillResult(List<FindResultBase> results)
         {
-            BeginUpdate();
             for (int i = 0; i < results.Count; i++)
             {
                 TreeListNode node = AppendNode(null, null);
                 node[0] = results[i].Message;
                 node.Tag = results[i];
             }
-            EndUpdate();
         }
     }
 }
