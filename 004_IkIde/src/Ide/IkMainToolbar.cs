@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
-using DevExpress.XtraEditors.Container;
 using DevExpress.XtraPdfViewer;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
@@ -189,11 +188,16 @@ namespace IkIde.Ide
         }
 
         /// <summary>
-        /// Empty; none of the private build methods is called from anywhere in this class, so the
-        /// bar properties stay null until something else builds them.
+        /// Builds the six main toolbars; each starts hidden.
         /// </summary>
         public void InitTool()
         {
+            BuildEditBar();
+            BuildParagraphBar();
+            BuildFontBar();
+            BuildLinkBar();
+            BuildBrowserBar();
+            BuildPdfCommonBar();
         }
 
         #region 编辑工具条
