@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using IkModel;
 using Xunit;
@@ -27,22 +28,32 @@ namespace ElnoRa.Tests
         {
             IkProject project = new IkProject();
             project.Option.Psw = "secret";
-            using (frmConfirmPsw frm = new frmConfirmPsw())
-            using (Timer closeMessage = new Timer { Interval = 100 })
+            DialogResult got = DialogResult.Abort;
+            // A thread of its own, as a program's UI thread: a wrong password shows a message box,
+            // which the timer closes from within the box's own loop.
+            Thread ui = new Thread(() =>
             {
-                frm.Init(project);
-                frm.Controls.Find("txtPsw", true)[0].Text = typed;
-                // A wrong password shows a message box; the timer closes it from within its loop.
-                closeMessage.Tick += (s, e) =>
+                using (frmConfirmPsw frm = new frmConfirmPsw())
+                using (System.Windows.Forms.Timer closeMessage = new System.Windows.Forms.Timer { Interval = 100 })
                 {
-                    foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
-                        if (open != frm)
-                            open.Close();
-                };
-                closeMessage.Start();
-                ((IButtonControl)frm.Controls.Find("btnOK", true)[0]).PerformClick();
-                Assert.Equal(result, frm.DialogResult);
-            }
+                    frm.Init(project);
+                    frm.Show();
+                    frm.Controls.Find("txtPsw", true)[0].Text = typed;
+                    closeMessage.Tick += (s, e) =>
+                    {
+                        foreach (var open in Application.OpenForms.Cast<System.Windows.Forms.Form>().ToList())
+                            if (open != frm)
+                                open.Close();
+                    };
+                    closeMessage.Start();
+                    ((IButtonControl)frm.Controls.Find("btnOK", true)[0]).PerformClick();
+                    got = frm.DialogResult;
+                }
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+            ui.Join();
+            Assert.Equal(result, got);
         }
     }
 }
