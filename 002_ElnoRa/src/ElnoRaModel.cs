@@ -1006,9 +1006,10 @@ namespace ElnoRa
                 IkItemType.Ids itemType = arg.Result.ModelObj.Option.ItemType;
                 switch(itemType)
                 {
-                    // Other item types show nothing.
+                    // Other item types show nothing. Txt opens in the rich-text window.
                     case IkItemType.Ids.Pdf: HighLightTextInPdf(arg); break;
                     case IkItemType.Ids.Doc: HighLightTextInDoc(arg); break;
+                    case IkItemType.Ids.Txt:
                     case IkItemType.Ids.Rtf: HighLightTextInRtf(arg); break;
                 }
             }

@@ -26,7 +26,8 @@ namespace IkModel
     }
 
     /// <summary>
-    /// PDF hits are located by page and rectangle rather than by X and Y.
+    /// PDF hits are located by page and rectangle rather than by X and Y; they are set to 0, not
+    /// -1, so a hit is not taken for a name match.
     /// </summary>
     public class FindResultPdf : FindResultBase
     {
@@ -36,7 +37,7 @@ namespace IkModel
 
         public FindResultPdf()
         {
-            X = Y = -1;
+            X = Y = 0;
         }
     }
 }

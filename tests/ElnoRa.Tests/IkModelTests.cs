@@ -29,7 +29,7 @@ namespace ElnoRa.Tests
             _tree.Dispose();
         }
 
-        private static byte[] Docx(string text)
+        internal static byte[] Docx(string text)
         {
             MemoryStream stream = new MemoryStream();
             using (WordprocessingDocument doc = WordprocessingDocument.Create(stream, DocumentFormat.OpenXml.WordprocessingDocumentType.Document))
@@ -37,7 +37,7 @@ namespace ElnoRa.Tests
             return stream.ToArray();
         }
 
-        private static byte[] Pdf(string text)
+        internal static byte[] Pdf(string text)
         {
             PdfDocumentBuilder builder = new PdfDocumentBuilder();
             PdfDocumentBuilder.AddedFont font = builder.AddStandard14Font(Standard14Font.Helvetica);

@@ -357,8 +357,8 @@ namespace IkIde.Ide
 
         /// <summary>
         /// activeChild is the result of an "as" cast and is dereferenced without a null check, so
-        /// the active MDI child is expected to be a frmFileBase. Item types outside the five listed
-        /// leave the menus unchanged.
+        /// the active MDI child is expected to be a frmFileBase. Item types outside those listed leave
+        /// the menus unchanged.
         /// </summary>
         private void SetMdiFormFocusedState()
         {
@@ -380,6 +380,12 @@ namespace IkIde.Ide
                 SetDocMdiFormFocusedState();
             }
             else if (activeChild.ModelObj.Option.ItemType == IkModel.IkItemType.Ids.KbMdDoc)
+            {
+                SetDocMdiFormFocusedState();
+            }
+            // The rich-text, Word and text windows of this version take the same document state.
+            else if (IkModel.IkItemType.IsTextData(activeChild.ModelObj.Option.ItemType) ||
+                activeChild.ModelObj.Option.ItemType == IkModel.IkItemType.Ids.Docx)
             {
                 SetDocMdiFormFocusedState();
             }
