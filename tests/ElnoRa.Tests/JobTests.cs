@@ -655,6 +655,9 @@ namespace ElnoRa.Tests
             using (MainWindow w = new MainWindow())
             {
                 IkMainToolbar bars = w.Main.IdeContext.ToolBar;
+                IkMainMenu menu = w.Main.IdeContext.MainMenu;
+                Assert.Contains(menu.ViewMenu.ItemLinks.Cast<DevExpress.XtraBars.BarItemLink>(),
+                    l => l.Item == menu.ToolbarItem);
                 Assert.False(bars.FontBar.Visible);
                 Click(w.Items.FontBar);
                 Assert.True(bars.FontBar.Visible);

@@ -86,8 +86,7 @@ namespace IkIde.Ide
             EditMenu.Visibility = BarItemVisibility.Never;
             Menus.Add(EditMenu);
 
-            // ToolbarItem is built but not added to Menus and not linked from any menu shown here.
-            // It is only reachable through this property.
+            // ToolbarItem is not added to Menus; the view menu links it, so it is built first.
             ToolbarItem = BuildToolbarItem(this, IkMenuHolder.MainMenu);
 
             ViewMenu = BuildViewMenu(this, IkMenuHolder.MainMenu);
@@ -265,7 +264,8 @@ namespace IkIde.Ide
                                                    {
                                                        new LinkPersistInfo(
                                                            (BarItem)menuManager.MenuItems.ProjectWin),
-                                                       new LinkPersistInfo((BarItem)menuManager.MenuItems.FindWin)
+                                                       new LinkPersistInfo((BarItem)menuManager.MenuItems.FindWin),
+                                                       new LinkPersistInfo((BarItem)ToolbarItem, true)
                                                    });
             return viewMenu;
         }
