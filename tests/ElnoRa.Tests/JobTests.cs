@@ -393,6 +393,8 @@ namespace ElnoRa.Tests
                 Assert.False(frmRtf.NeedSave);
 
                 frmRtf.RichEditor.Text = "富文本 again";
+                frmRtf.RichEditor.SelectAll();
+                frmRtf.CmdToggleFontBold.PerformClick();
                 frmDoc frmDoc = (frmDoc)w.Open(docx);
                 frmDoc.RichEditor.Text = "new docx text";
                 Click(w.Items.SaveAll);
@@ -401,7 +403,10 @@ namespace ElnoRa.Tests
                 w.Main.CloseProject();
                 Assert.Equal(IkRtn.Ok, w.Main.OpenProject(path));
                 Dictionary<string, IkUserFile> files = w.Context.Project.Files.ToDictionary(f => f.Option.Name);
-                Assert.Equal("富文本 again", ((frmRtf)w.Open(files["rtf"])).RichEditor.Text);
+                frmRtf = (frmRtf)w.Open(files["rtf"]);
+                Assert.Equal("富文本 again", frmRtf.RichEditor.Text);
+                frmRtf.RichEditor.SelectAll();
+                Assert.True(frmRtf.RichEditor.SelectionFont.Bold);
                 Assert.Equal("new docx text", ((frmDoc)w.Open(files["b"])).RichEditor.Text);
             }
         }

@@ -40,8 +40,21 @@ namespace DevExpress.XtraRichEdit
 
         public event EventHandler RtfTextChanged;
 
+        // Mono drops the formats put on the text before the handle is made (a document window
+        // loads its file before it is shown), so they are put on again then.
+        List<RtfFormat.Run> _pendingRuns;
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            if (_pendingRuns != null)
+                Format(0, _pendingRuns);
+            _pendingRuns = null;
+        }
+
         protected override void OnTextChanged(EventArgs e)
         {
+            _pendingRuns = null;
             base.OnTextChanged(e);
             RtfTextChanged?.Invoke(this, e);
         }
@@ -61,6 +74,8 @@ namespace DevExpress.XtraRichEdit
                 var runs = new List<RtfFormat.Run>();
                 Text = RtfFormat.Read(value, Font, runs);
                 Format(0, runs);
+                if (!IsHandleCreated)
+                    _pendingRuns = runs;
             }
         }
 
