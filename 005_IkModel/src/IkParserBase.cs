@@ -205,9 +205,9 @@ namespace IkModel
             if (cha == '/' && chb == '*') { endText = "*/"; }
             else if (cha == '/' && chb == '/') { endText = "\n"; }
             int end = text.IndexOf(endText, i + 2);
-            // The "\n" that ends a line comment is included in the comment span, so CopyReturn
-            // never sees it.
-            end = end < 0 ? text.Length : end + endText.Length;
+            // The "\n" that ends a line comment stays out of the comment span, so CopyReturn
+            // counts it as a line like any other.
+            end = end < 0 ? text.Length : end + (endText == "\n" ? 0 : endText.Length);
             return end;
         }
 

@@ -190,10 +190,12 @@ namespace ElnoRa.Tests
         [Fact]
         public void ParseCodeTurnsCSharpIntoHtml()
         {
-            IkParseResult result = IkParser.ParseCode("public class A\n{\n    int x;\n} // end", IkParserId.Ids.IkParserCSharp);
+            IkParseResult result = IkParser.ParseCode("public class A\n{ // open\n    int x;\n} // end", IkParserId.Ids.IkParserCSharp);
             Assert.Contains("<span class=\"Keyword\">public</span>", result.ParsedCode);
             Assert.Contains("<span class=\"DataType\">int</span>", result.ParsedCode);
             Assert.Contains("<span class=\"Comment\">// end</span>", result.ParsedCode);
+            // A line comment ends at its line: the next line stays a line of its own.
+            Assert.Contains("<span class=\"Comment\">// open</span></br>", result.ParsedCode);
             Assert.Contains("<td class=\"LineNumber\">1</br>2</br>3</br>4</td>", result.ParsedCode);
         }
 
