@@ -41,7 +41,7 @@ namespace ElnoRa
 
         private void btnOK_Click(object sender, EventArgs e)
         {
-            if (ProjectName.Length == 0 || txtFolder.Text.Trim().Length == 0)
+            if (ProjectName.Length == 0 || !System.IO.Directory.Exists(txtFolder.Text.Trim()))
             {
                 IkErrorMsg.ShowMsg(IkErrorMsg.InvalidPathOrFileName);
                 return;

@@ -110,6 +110,8 @@ namespace ElnoRa
             findResult.DoubleClick += findResult_DoubleClick;
 
             projectTree.Enter += (s, e) => IdeContext.TrasitState(IkIdeState.ControlFocused);
+            // 删除 and its Delete key belong to the tree; an editor keeps its own Delete.
+            projectTree.LostFocus += (s, e) => IdeContext.MenuItem.Delete.Enabled = false;
             findResult.Enter += (s, e) => IdeContext.TrasitState(IkIdeState.ControlFocused);
             MdiChildActivate += (s, e) => IdeContext.TrasitState(IkIdeState.ControlFocused);
         }
@@ -150,12 +152,21 @@ namespace ElnoRa
         #region Project
 
         /// <summary>
-        /// A project already open is closed first, as File > 关闭工程 does. A null path lets OpenKb
-        /// ask for one.
+        /// A null path is asked for first; a project already open is closed, as File > 关闭工程
+        /// does, only when another path was chosen.
         /// </summary>
         public IkRtn OpenProject(string path)
         {
-            if (Context.Project != null && Context.Project.Df != null)
+            if (path == null)
+            {
+                path = "";
+                IkRtn asked = IkIo.GetOpenFilePath("KBF files (*.kbf)|*.kbf", "", ref path);
+                if (asked != IkRtn.Ok)
+                    return asked;
+            }
+
+            if (Context.Project != null && Context.Project.Df != null &&
+                string.Compare(path, Context.Project.Df.Path, true) != 0)
             {
                 IkRtn closed = CloseProject();
                 if (closed != IkRtn.Ok)
@@ -310,6 +321,9 @@ namespace ElnoRa
 
         private IkRtn FindData()
         {
+            if (Context.Project == null)
+                return IkRtn.None;
+
             UcArgFindData arg = new UcArgFindData(Context);
             arg.BuildArg(new FindSetting());
             return Context.BizModel.FindData(arg);

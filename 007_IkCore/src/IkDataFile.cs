@@ -30,7 +30,7 @@ namespace IkCore
         public IkRtn OpenFile(string path, bool create)
         {
             CloseFile();
-            _file = new FileStream(path, create ? FileMode.Create : FileMode.Open, FileAccess.ReadWrite, FileShare.Read);
+            _file = new FileStream(path, create ? FileMode.OpenOrCreate : FileMode.Open, FileAccess.ReadWrite, FileShare.Read);
             Path = path;
             Root = new BaseEntry();
             if (create)

@@ -227,6 +227,11 @@ namespace ElnoRa.Tests
                 Assert.Equal(path, w.Context.Project.Df.Path);
                 Assert.Equal(IkIdeState.ProjectOpened, w.Main.IdeContext.MainFormState);
 
+                // Cancel in the open dialog keeps the project open.
+                MainWindow.Answer<Form>(f => f.DialogResult = DialogResult.Cancel, "DialogForm");
+                Assert.Equal(IkRtn.Cancel, w.Main.OpenProject(null));
+                Assert.Equal(path, w.Context.Project.Df.Path);
+
                 // A refused password leaves no project open.
                 w.Main.CloseProject();
                 MainWindow.Answer<frmConfirmPsw>(f => Find(f, "btnCancel").PerformClick());
@@ -245,25 +250,24 @@ namespace ElnoRa.Tests
         {
             using (MainWindow w = new MainWindow())
             {
-                string path = w.OpenNew("recent");
+                string first = w.OpenNew("first");
+                string second = w.OpenNew("second");
+                var recent = w.Main.IdeContext.MainMenu.RecentProjects.ItemLinks;
+                Assert.Equal(new[] { second, first }, recent.Select(l => l.Item.Caption));
+
                 w.Main.CloseProject();
+                Click(recent[1].Item);
+                Assert.Equal(first, w.Context.Project.Df.Path);
+                Assert.Equal(new[] { first, second }, recent.Select(l => l.Item.Caption));
+
+                w.Main.CloseProject();
+                File.Delete(second);
+                MainWindow.AnswerBox(DialogResult.Yes);
+                Click(recent[1].Item);
+                Assert.Equal(new[] { first }, recent.Select(l => l.Item.Caption));
                 IkSetting saved = new IkSetting();
                 saved.Load();
-                Assert.Equal(new[] { path }, saved.RecentKbs);
-
-                var recent = w.Main.IdeContext.MainMenu.RecentProjects.ItemLinks;
-                Assert.Equal(1, recent.Count);
-                Click(recent[0].Item);
-                Assert.NotNull(w.Context.Project);
-
-                w.Main.CloseProject();
-                File.Delete(path);
-                MainWindow.AnswerBox(DialogResult.Yes);
-                Click(w.Main.IdeContext.MainMenu.RecentProjects.ItemLinks[0].Item);
-                Assert.Empty(w.Main.Setting.RecentKbs);
-                saved = new IkSetting();
-                saved.Load();
-                Assert.Empty(saved.RecentKbs);
+                Assert.Equal(new[] { first }, saved.RecentKbs);
             }
         }
 
@@ -700,12 +704,18 @@ namespace ElnoRa.Tests
                 Assert.Equal(DevExpress.XtraBars.BarItemVisibility.Always, menu.ProjectMenu.Visibility);
                 Assert.False(w.Items.Save.Enabled);
 
-                w.Open(w.NewRtf("doc"));
+                frmRtf frm = (frmRtf)w.Open(w.NewRtf("doc"));
                 Assert.True(w.Items.CloseOpenedItem.Enabled && w.Items.Save.Enabled);
                 w.Context.ProjectTree.Focus();
                 Application.DoEvents();
                 Assert.Equal(IkIdeState.ControlFocused, w.Main.IdeContext.MainFormState);
                 Assert.True(w.Items.Save.Enabled);
+
+                // 删除, on for the tree's popup, goes off once the focus moves into the document.
+                w.Items.Delete.Enabled = true;
+                frm.RichEditor.Focus();
+                Application.DoEvents();
+                Assert.False(w.Items.Delete.Enabled);
 
                 w.Main.CloseProject();
                 Assert.False(w.Items.CloseProjet.Enabled);

@@ -137,10 +137,11 @@ namespace DevExpress.XtraBars
             return link;
         }
 
-        /// <summary>LinksPersistInfo entries become links at once.</summary>
+        /// <summary>LinksPersistInfo entries become links at once, and go with their links.</summary>
         internal ComponentList<LinkPersistInfo> PersistInfo()
         {
-            return new ComponentList<LinkPersistInfo>(i => Add(i.Item, i.BeginGroup));
+            return new ComponentList<LinkPersistInfo>(i => Add(i.Item, i.BeginGroup),
+                i => Remove(this.First(l => l.Item == i.Item)));
         }
     }
 
@@ -228,7 +229,12 @@ namespace DevExpress.XtraBars
             view.Text = Caption;
             view.Image = image;
             view.Enabled = Enabled;
-            view.Available = Visibility != BarItemVisibility.Never;
+            // Mono does not lay the strip out again when an item comes or goes.
+            if (view.Available != (Visibility != BarItemVisibility.Never))
+            {
+                view.Available = Visibility != BarItemVisibility.Never;
+                view.Owner?.PerformLayout();
+            }
             if (view is ToolStripMenuItem menuItem)
                 menuItem.ShortcutKeyDisplayString = ItemShortcut?.ToString();
             else

@@ -159,8 +159,17 @@ namespace DevExpress.XtraBars
         void Run(BarItem item)
         {
             var e = new ShortcutItemClickEventArgs(item, item.ItemShortcut);
-            ShortcutItemClick?.Invoke(this, e);
-            if (!e.Cancel) item.OnShortcut();
+            // The filter runs outside WinForms' own handling, so a failure is handed to it as a
+            // click's would be.
+            try
+            {
+                ShortcutItemClick?.Invoke(this, e);
+                if (!e.Cancel) item.OnShortcut();
+            }
+            catch (Exception ex)
+            {
+                Application.OnThreadException(ex);
+            }
         }
 
         protected override void Dispose(bool disposing)
