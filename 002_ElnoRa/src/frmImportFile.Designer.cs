@@ -2,8 +2,18 @@ namespace ElnoRa
 {
     partial class frmImportFile
     {
+        /// <summary>
+        /// 必需的设计器变量。
+        /// </summary>
         private System.ComponentModel.IContainer components = null;
 
+        #region Windows 窗体设计器生成的代码
+
+
+        /// <summary>
+        /// 清理所有正在使用的资源。
+        /// </summary>
+        /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
@@ -13,6 +23,10 @@ namespace ElnoRa
             base.Dispose(disposing);
         }
 
+        /// <summary>
+        /// Required method for Windows Forms designer support - do not use
+        /// the code editor to modify the contents of this method.
+        /// </summary>
         private void InitializeComponent()
         {
             grpFile = new DevExpress.XtraEditors.GroupControl();
@@ -149,6 +163,8 @@ namespace ElnoRa
             grpPlace.ResumeLayout(false);
             ResumeLayout(false);
         }
+
+        #endregion
 
         private DevExpress.XtraEditors.GroupControl grpFile;
         private DevExpress.XtraEditors.LabelControl lblPath;

@@ -2,6 +2,9 @@ namespace ElnoRa
 {
     partial class frmMain
     {
+        /// <summary>
+        /// 必需的设计器变量。
+        /// </summary>
         private System.ComponentModel.IContainer components = null;
         private DevExpress.XtraBars.BarManager barManager;
         private DevExpress.XtraBars.Bar barMainMenu;
@@ -14,12 +17,17 @@ namespace ElnoRa
         private System.Windows.Forms.Splitter splitterProject;
         private System.Windows.Forms.Splitter splitterFind;
 
+        #region Windows 窗体设计器生成的代码
+
+
         /// <summary>
-        /// barManager is created with components as its container, so disposing components also
-        /// disposes it and the popup menus the IDE context adds to components.
+        /// 清理所有正在使用的资源。
         /// </summary>
+        /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
         protected override void Dispose(bool disposing)
         {
+            // barManager is created with components as its container, so disposing components also
+            // disposes it and the popup menus the IDE context adds to components.
             if (disposing && (components != null))
             {
                 components.Dispose();
@@ -28,11 +36,13 @@ namespace ElnoRa
         }
 
         /// <summary>
-        /// The panes are added before the dock controls, so the bars take the top edge first and
-        /// the panes fill the rest beside the MDI area.
+        /// Required method for Windows Forms designer support - do not use
+        /// the code editor to modify the contents of this method.
         /// </summary>
         private void InitializeComponent()
         {
+            // The panes are added before the dock controls, so the bars take the top edge first and
+            // the panes fill the rest beside the MDI area.
             components = new System.ComponentModel.Container();
             barManager = new DevExpress.XtraBars.BarManager(components);
             barMainMenu = new DevExpress.XtraBars.Bar();
@@ -141,5 +151,7 @@ namespace ElnoRa
             ((System.ComponentModel.ISupportInitialize)(barManager)).EndInit();
             ResumeLayout(false);
         }
+
+        #endregion
     }
 }

@@ -10,11 +10,6 @@ namespace IkModel
     /// </summary>
     public static class IkParser
     {
-        /// <summary>
-        /// The token XML shipped beside the program.
-        /// </summary>
-        public static readonly string TokenXmlPath = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "IkToken.xml");
-
         public static bool Loaded { get; set; }
         internal static IkParserCSharp ParserCSharp { get; set; }
         internal static IkParserMsSql2000 ParserMsSql2000 { get; set; }
@@ -63,8 +58,8 @@ namespace IkModel
 
         public static IkParseResult ParseCode(string code, IkParserId.Ids parserId)
         {
-            // Loads the tokens on the first parse, whether or not a dialog has loaded them.
-            ReadTokenXml(TokenXmlPath);
+            // Loads the token XML shipped beside the program on the first parse.
+            ReadTokenXml(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "IkToken.xml"));
             if (parserId == IkParserId.Ids.IkParserCSharp)
             {
                 return ParserCSharp.Parse(code);

@@ -316,16 +316,6 @@ namespace DevExpress.XtraBars
             LinksPersistInfo = ItemLinks.PersistInfo();
         }
 
-        public BarItemLink AddItem(BarItem item)
-        {
-            return ItemLinks.Add(item);
-        }
-
-        public void AddItems(BarItem[] items)
-        {
-            foreach (var item in items) AddItem(item);
-        }
-
         void Refill()
         {
             foreach (var view in Views.Keys.ToList())

@@ -207,7 +207,6 @@ namespace DevExpress.XtraBars
         public BarDockStyle DockStyle { get; set; }
         public int DockRow { get; set; }
         public int DockCol { get; set; }
-        public Point FloatLocation { get; set; }
         public BarOptions OptionsBar { get; } = new BarOptions();
         public BarManager Manager { get; internal set; }
         public BarItemLinkCollection ItemLinks { get; }

@@ -8,11 +8,8 @@ namespace DevExpress.XtraEditors.Controls
 
     public class EditorButton
     {
-        public ButtonPredefines Kind { get; }
-
         public EditorButton(ButtonPredefines kind)
         {
-            Kind = kind;
         }
     }
 
