@@ -35,6 +35,8 @@ namespace ElnoRa
             cboType.SelectedIndex = 0;
         }
 
+        #region event
+
         private void btnOK_Click(object sender, EventArgs e)
         {
             if (FileName.Length == 0)
@@ -45,5 +47,7 @@ namespace ElnoRa
 
             DialogResult = DialogResult.OK;
         }
+
+        #endregion
     }
 }

@@ -27,6 +27,8 @@ namespace ElnoRa
             InitializeComponent();
         }
 
+        #region event
+
         private void btnOK_Click(object sender, EventArgs e)
         {
             if (FoldName.Length == 0)
@@ -37,5 +39,7 @@ namespace ElnoRa
 
             DialogResult = DialogResult.OK;
         }
+
+        #endregion
     }
 }

@@ -20,6 +20,8 @@ namespace ElnoRa
             Project = project;
         }
 
+        #region event
+
         private void btnOK_Click(object sender, EventArgs e)
         {
             // Trimmed and case-sensitive, as frmSetPassword stores and checks the password.
@@ -31,5 +33,7 @@ namespace ElnoRa
 
             DialogResult = DialogResult.OK;
         }
+
+        #endregion
     }
 }

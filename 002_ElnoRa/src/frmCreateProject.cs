@@ -31,6 +31,8 @@ namespace ElnoRa
             InitializeComponent();
         }
 
+        #region event
+
         private void btnBrowse_Click(object sender, EventArgs e)
         {
             FolderBrowserDialog dlg = new FolderBrowserDialog();
@@ -49,5 +51,7 @@ namespace ElnoRa
 
             DialogResult = DialogResult.OK;
         }
+
+        #endregion
     }
 }

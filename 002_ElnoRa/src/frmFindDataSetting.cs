@@ -52,6 +52,8 @@ namespace ElnoRa
             cboCompare.SelectedIndex = 0;
         }
 
+        #region event
+
         private void btnOK_Click(object sender, EventArgs e)
         {
             if (txtKeyword.Text.Length == 0)
@@ -62,5 +64,7 @@ namespace ElnoRa
 
             DialogResult = DialogResult.OK;
         }
+
+        #endregion
     }
 }

@@ -39,6 +39,8 @@ namespace ElnoRa
             cboType.SelectedIndex = 0;
         }
 
+        #region event
+
         private void btnBrowse_Click(object sender, EventArgs e)
         {
             string path = "";
@@ -67,5 +69,7 @@ namespace ElnoRa
 
             DialogResult = DialogResult.OK;
         }
+
+        #endregion
     }
 }

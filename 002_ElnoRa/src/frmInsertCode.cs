@@ -31,6 +31,8 @@ namespace ElnoRa
             cboParser.SelectedIndex = 0;
         }
 
+        #region event
+
         private void btnOK_Click(object sender, EventArgs e)
         {
             if (txtCode.Text.Trim().Length == 0)
@@ -41,5 +43,7 @@ namespace ElnoRa
 
             DialogResult = DialogResult.OK;
         }
+
+        #endregion
     }
 }

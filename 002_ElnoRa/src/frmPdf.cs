@@ -19,6 +19,7 @@ namespace ElnoRa
             InitializeComponent();
         }
 
+        #region Public
         public override void Init(IkUserFile file)
         {
             ModelObj = file;
@@ -33,5 +34,6 @@ namespace ElnoRa
         {
             return ModelObj.ReadBinaryData();
         }
+        #endregion
     }
 }

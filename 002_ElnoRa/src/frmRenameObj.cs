@@ -28,6 +28,8 @@ namespace ElnoRa
             txtNewName.Text = obj.Option.Name;
         }
 
+        #region event
+
         private void btnOK_Click(object sender, EventArgs e)
         {
             if (NewName.Length == 0)
@@ -38,5 +40,7 @@ namespace ElnoRa
 
             DialogResult = DialogResult.OK;
         }
+
+        #endregion
     }
 }
