@@ -492,28 +492,33 @@ namespace ElnoRa.Tests
                 string path = w.OpenNew();
                 IkFold a = w.NewFold("a");
                 IkFold b = w.NewFold("b", a.Node);
-                IkUserFile doc = w.NewRtf("doc");
+                IkUserFile doc = w.NewRtf("doc", a);
                 var tree = w.Context.ProjectTree;
 
                 // A folder cannot go below itself.
                 Assert.False(tree.CanDragOver(b.Node, a.Node));
-                tree.Selection.Clear();
-                tree.Selection.Add(doc.Node);
-                Assert.True(tree.CanDragOver(b.Node, doc.Node));
 
-                UcArgDragDropNode arg = new UcArgDragDropNode(w.Context);
-                arg.BuildArg(new List<TreeListNode> { doc.Node }, b.Node, null);
-                Assert.Equal(IkRtn.Success, w.Model.DragDropNode(arg));
-                arg = new UcArgDragDropNode(w.Context);
-                arg.BuildArg(new List<TreeListNode> { b.Node }, null, a.Node);
-                Assert.Equal(IkRtn.Success, w.Model.DragDropNode(arg));
+                // The mouse drags doc out of a onto b, its last move and release quick as a hand's.
+                a.Node.Expanded = true;
+                Application.DoEvents();
+                System.Drawing.Point from = tree.PointToScreen(tree.ViewInfo.RowsInfo[doc.Node].Bounds.Location);
+                System.Drawing.Point to = tree.PointToScreen(tree.ViewInfo.RowsInfo[b.Node].Bounds.Location);
+                using (var xdo = System.Diagnostics.Process.Start("xdotool", string.Format("mousemove {0} {1} " +
+                    "sleep 0.2 mousedown 1 sleep 0.2 mousemove {0} {2} sleep 0.2 mousemove {0} {3} sleep 0.2 " +
+                    "mousemove {0} {4} mouseup 1", from.X + 80, from.Y + 5, from.Y + 12, from.Y + 15, to.Y + 5)))
+                    while (!xdo.WaitForExit(10))
+                        Application.DoEvents();
+                for (int i = 0; i < 20 && doc.Node.ParentNode != b.Node; i++)
+                {
+                    System.Threading.Thread.Sleep(50);
+                    Application.DoEvents();
+                }
 
                 w.Main.CloseProject();
                 IkProject project = MainWindow.Reopen(path);
-                IkFold movedB = project.Folds.Single(f => f.Option.Name == "b");
-                Assert.Equal("doc", movedB.Files.Single().Option.Name);
-                Assert.Empty(project.Folds.Single(f => f.Option.Name == "a").Folds);
-                Assert.Empty(project.Files);
+                IkFold reopenedA = project.Folds.Single();
+                Assert.Empty(reopenedA.Files);
+                Assert.Equal("doc", reopenedA.Folds.Single().Files.Single().Option.Name);
                 project.Df.CloseFile();
             }
         }

@@ -473,6 +473,31 @@ namespace DevExpress.XtraTreeList
             base.OnMouseCaptureChanged(e);
         }
 
+        // ---- a node drag: the handler leaves its end here for the drop ----
+
+        internal DragAction DragAction;
+        internal Action<DragDropEffects> DragEnd;
+
+        protected override void OnQueryContinueDrag(QueryContinueDragEventArgs e)
+        {
+            base.OnQueryContinueDrag(e);
+            DragAction = e.Action;
+        }
+
+        /// <summary>The DragDrop handlers run first, then the node drag ends.</summary>
+        protected override void OnDragDrop(DragEventArgs e)
+        {
+            base.OnDragDrop(e);
+            EndDrag(e.Effect);
+        }
+
+        internal void EndDrag(DragDropEffects effect)
+        {
+            var end = DragEnd;
+            DragEnd = null;
+            end?.Invoke(effect);
+        }
+
         protected override void OnDoubleClick(EventArgs e)
         {
             var hit = CalcHitInfo(PointToClient(MousePosition));

@@ -113,7 +113,8 @@ namespace DevExpress.XtraTreeList.Handler
         }
 
         /// <summary>Runs one Control drag (DoDragDrop) of the pressed node, so the tree's own
-        /// DragEnter/DragOver/DragDrop/QueryContinueDrag handlers decide where it goes.</summary>
+        /// DragEnter/DragOver/DragDrop/QueryContinueDrag handlers decide where it goes;
+        /// AfterDragNode follows the drop, or the cancel.</summary>
         public class NodeDraggingState : TreeListControlState
         {
             public NodeDraggingState(TreeListHandler handler) : base(handler) { }
@@ -122,6 +123,7 @@ namespace DevExpress.XtraTreeList.Handler
             {
                 var tree = TreeList;
                 var node = Handler.PressedNode;
+                tree.EndDrag(DragDropEffects.None);     // a drag whose drop never came
                 var before = new BeforeDragNodeEventArgs(node);
                 tree.RaiseBeforeDragNode(before);
                 if (!before.CanDrag)
@@ -131,13 +133,21 @@ namespace DevExpress.XtraTreeList.Handler
                 }
                 tree.RaiseCalcNodeDragImageIndex(new CalcNodeDragImageIndexEventArgs(node));
                 tree.AllowDrop = true;
-                var effect = tree.DoDragDrop(node, DragDropEffects.Move | DragDropEffects.Copy);
-                if (effect != DragDropEffects.None)
+                tree.DragAction = DragAction.Continue;
+                tree.DragEnd = effect =>
                 {
-                    var point = tree.PointToClient(Control.MousePosition);
-                    DoEndNodeDragging(point, tree.CalcHitInfo(point).Node, effect == DragDropEffects.Copy);
-                }
-                tree.RaiseAfterDragNode(new NodeEventArgs(node));
+                    if (effect != DragDropEffects.None)
+                    {
+                        var point = tree.PointToClient(Control.MousePosition);
+                        DoEndNodeDragging(point, tree.CalcHitInfo(point).Node, effect == DragDropEffects.Copy);
+                    }
+                    tree.RaiseAfterDragNode(new NodeEventArgs(node));
+                };
+                tree.DoDragDrop(node, DragDropEffects.Move | DragDropEffects.Copy);
+                // Under Mono a drop can come after DoDragDrop has returned; the tree's DragDrop
+                // then ends the drag.
+                if (tree.DragAction != DragAction.Drop)
+                    tree.EndDrag(DragDropEffects.None);
                 Handler.SetControlState(TreeListState.Regular);
             }
 
