@@ -1,30 +1,19 @@
-using System;
 using System.Windows.Forms;
 using IkModel;
 
 namespace ElnoRa
 {
     /// <summary>
-    /// Base of the document windows: the item shown, its changed flag (a trailing " *" in the
-    /// caption) and the choice of window by item type.
+    /// Base of the document windows: the item shown, its changed flag and the choice of window by
+    /// item type.
     /// </summary>
     public partial class frmFileBase : System.Windows.Forms.Form
     {
-        private const string ChangedMark = " *";
-        private bool _needSave;
         private bool _quitting;
 
         public IkUserFile ModelObj { get; set; }
 
-        public bool NeedSave
-        {
-            get { return _needSave; }
-            set
-            {
-                _needSave = value;
-                Text = BuildCaption(Text);
-            }
-        }
+        public bool NeedSave { get; set; }
 
         public frmFileBase()
         {
@@ -32,8 +21,8 @@ namespace ElnoRa
         }
 
         /// <summary>
-        /// Txt and Mht open in frmRtf, the one window that shows text: it takes text that is not
-        /// RTF as plain text, and what it saves it reads back the same.
+        /// Txt and Mht open in frmRtf, the one window that shows text: it keeps a Txt plain text
+        /// and shows an Mht's page.
         /// </summary>
         public static frmFileBase CreateObj(IkItemType.Ids type)
         {
@@ -71,27 +60,6 @@ namespace ElnoRa
         {
             _quitting = true;
             Close();
-        }
-
-        private string BuildCaption(string text)
-        {
-            string name = text.EndsWith(ChangedMark) ? text.Substring(0, text.Length - ChangedMark.Length) : text;
-            return _needSave ? name + ChangedMark : name;
-        }
-
-        /// <summary>
-        /// OpenFile and RenameObj set the bare item name; the mark is put back while a change is
-        /// unsaved.
-        /// </summary>
-        protected override void OnTextChanged(EventArgs e)
-        {
-            string caption = BuildCaption(Text);
-            if (caption != Text)
-            {
-                Text = caption;
-                return;
-            }
-            base.OnTextChanged(e);
         }
 
         /// <summary>

@@ -1,5 +1,8 @@
 using System;
 using System.ComponentModel;
+using System.Linq;
+using System.Text;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using DevExpress.XtraRichEdit;
 using DevExpress.XtraRichEdit.UI;
@@ -12,7 +15,8 @@ namespace ElnoRa
 {
     /// <summary>
     /// Document window for rich-text user files. Init loads a file's RTF into the editor, and
-    /// GetData returns the current RTF as bytes. Four toolbars drive the editor's commands.
+    /// GetData returns the current RTF as bytes; a Txt stays plain text and an Mht shows its page.
+    /// Four toolbars drive the editor's commands.
     /// </summary>
     public class frmRtf:frmFileBase
     {
@@ -133,14 +137,17 @@ namespace ElnoRa
         public override void Init(IkUserFile file)
         {
             ModelObj = file;
-            // The file's text data is handed to the editor as RTF markup, so it is expected to
-            // hold RTF.
+            // The file's text data is handed to the editor as RTF markup (text that is not RTF goes
+            // in as plain text); an Mht's page goes in as HTML.
             string txt = file.ReadTextData();
             // Assigning RtfText raises RtfTextChanged, and editor_RtfTextChanged then runs
             // ProcessTextChanged. NeedSave is cleared on the next line, after the load, so a newly
             // opened file starts out unchanged. If the reset moved above this assignment, the load
             // itself could leave the file flagged as edited.
-            editor.RtfText = txt;
+            if (file.Option.ItemType == IkItemType.Ids.Mht)
+                editor.HtmlText = MhtPage(txt);
+            else
+                editor.RtfText = txt;
             // This must stay after the RtfText assignment, for the reason given there.
             NeedSave = false;
         }
@@ -647,21 +654,83 @@ namespace ElnoRa
         }
 
         /// <summary>
-        /// Returns the editor's current RTF markup, turned into bytes by IkText.GetBytes. Any
-        /// exception from reading or converting the text is swallowed and null is returned. Callers
-        /// must treat null as failure, not as an empty document.
+        /// Returns the editor's current RTF markup, turned into bytes by IkText.GetBytes; a Txt
+        /// gives the editor's plain text, and an Mht, as there is no HTML editor, its stored page
+        /// unchanged. Any exception from reading or converting the text is swallowed and null is
+        /// returned. Callers must treat null as failure, not as an empty document.
         /// </summary>
         public override byte[] GetData()
         {
             try
             {
-                var txt = editor.RtfText;
+                var type = ModelObj.Option.ItemType;
+                var txt = type == IkItemType.Ids.Txt ? editor.Text
+                    : type == IkItemType.Ids.Mht ? ModelObj.ReadTextData() : editor.RtfText;
                 return IkText.GetBytes(txt);
             }
             catch
             {
                 return null;
             }
+        }
+
+        /// <summary>
+        /// The page of an Mht: its first text/html part, decoded as the part's headers say
+        /// (base64 or quoted-printable, in its charset). Text without MIME headers is the page.
+        /// </summary>
+        private static string MhtPage(string mht)
+        {
+            return MimeHtml(mht) ?? mht;
+        }
+
+        /// <summary>
+        /// The HTML of a MIME part, or of the first part below it that has HTML; null if none.
+        /// </summary>
+        private static string MimeHtml(string part)
+        {
+            Match head = Regex.Match(part, @"\A(?:[\w-]+:[^\n]*\n(?:[ \t][^\n]*\n)*)+\r?\n");
+            if (!head.Success)
+                return null;
+            string headers = Regex.Replace(head.Value, @"\r?\n[ \t]+", " ");
+            string type = MimeValue(headers, @"^Content-Type:(.*)$");
+            string body = part.Substring(head.Length);
+            if (type.StartsWith("multipart/", StringComparison.OrdinalIgnoreCase))
+            {
+                string boundary = "--" + MimeValue(type, @"boundary\s*=\s*(?:""([^""]*)""|([^;\s]+))");
+                foreach (string inner in body.Split(new[] { boundary }, StringSplitOptions.None).Skip(1))
+                {
+                    string html = MimeHtml(inner.Substring(inner.IndexOf('\n') + 1));
+                    if (html != null)
+                        return html;
+                }
+                return null;
+            }
+            if (!type.StartsWith("text/html", StringComparison.OrdinalIgnoreCase))
+                return null;
+            string encoding = MimeValue(headers, @"^Content-Transfer-Encoding:(.*)$").ToLowerInvariant();
+            byte[] bytes;
+            if (encoding == "base64")
+                bytes = Convert.FromBase64String(Regex.Replace(body, "[^A-Za-z0-9+/=]", ""));
+            else if (encoding == "quoted-printable")
+            {
+                // Soft line breaks dropped, each =XX made the byte XX.
+                string qp = Regex.Replace(body, @"=\r?\n", "");
+                bytes = Encoding.GetEncoding("iso-8859-1").GetBytes(Regex.Replace(qp, "=([0-9A-Fa-f]{2})",
+                    m => "" + (char)Convert.ToByte(m.Groups[1].Value, 16)));
+            }
+            else
+                return body;
+            string charset = MimeValue(type, @"charset\s*=\s*(?:""([^""]*)""|([^;\s]+))");
+            return Encoding.GetEncoding(charset == "" ? "utf-8" : charset).GetString(bytes);
+        }
+
+        /// <summary>
+        /// What the pattern's groups take, trimmed; headers are matched a line at a time.
+        /// </summary>
+        private static string MimeValue(string text, string pattern)
+        {
+            Match m = Regex.Match(text, pattern, RegexOptions.Multiline | RegexOptions.IgnoreCase);
+            return (m.Groups[1].Value + m.Groups[2].Value).Trim();
         }
         #endregion
 

@@ -379,6 +379,20 @@ namespace ElnoRa.Tests
         }
 
         [Fact]
+        public void J08_AnMhtWindowShowsItsPage()
+        {
+            using (MainWindow w = new MainWindow())
+            {
+                w.OpenNew();
+                string mht = "MIME-Version: 1.0\r\nContent-Type: multipart/related; boundary=\"b\"\r\n\r\n--b\r\n" +
+                    "Content-Type: text/html; charset=utf-8\r\nContent-Transfer-Encoding: quoted-printable\r\n\r\n" +
+                    "<html><body><p>Caf=C3=A9 =\r\npage</p></body></html>\r\n--b--\r\n";
+                frmRtf frm = (frmRtf)w.Open(w.Import("p.mht", Utf8(mht), IkItemType.Ids.Mht));
+                Assert.Equal("Café page", frm.RichEditor.Text.Trim());
+            }
+        }
+
+        [Fact]
         public void J09_EditAndSaveOneAndAll()
         {
             using (MainWindow w = new MainWindow())
@@ -408,6 +422,24 @@ namespace ElnoRa.Tests
                 frmRtf.RichEditor.SelectAll();
                 Assert.True(frmRtf.RichEditor.SelectionFont.Bold);
                 Assert.Equal("new docx text", ((frmDoc)w.Open(files["b"])).RichEditor.Text);
+            }
+        }
+
+        [Fact]
+        public void J09_ATxtSavedFromItsWindowStaysPlainText()
+        {
+            using (MainWindow w = new MainWindow())
+            {
+                string path = w.OpenNew();
+                frmRtf frm = (frmRtf)w.Open(w.Import("t.txt", Utf8("plain"), IkItemType.Ids.Txt));
+                frm.RichEditor.Text = "plain edited";
+                frm.Activate();
+                Click(w.Items.Save);
+
+                w.Main.CloseProject();
+                IkProject project = MainWindow.Reopen(path);
+                Assert.Equal("plain edited", project.Files[0].ReadTextData());
+                project.Df.CloseFile();
             }
         }
 
@@ -673,15 +705,22 @@ namespace ElnoRa.Tests
         }
 
         [Fact]
-        public void J21_DocumentToolbarsFormatTheText()
+        public void J21_DocumentToolbarsFormatTheTextAndTheFormatIsSaved()
         {
             using (MainWindow w = new MainWindow())
             {
-                w.OpenNew();
-                frmRtf frm = (frmRtf)w.Open(w.NewRtf("doc"));
-                frm.RichEditor.Text = "bold";
-                frm.RichEditor.SelectAll();
-                frm.CmdToggleFontBold.PerformClick();
+                string path = w.OpenNew();
+                frmRtf frm = (frmRtf)w.Open(w.Import("d.rtf", Utf8(@"{\rtf1 bold words}"), IkItemType.Ids.Rtf));
+                frm.RichEditor.Select(0, 4);
+                Click(frm.CmdToggleFontBold);
+                Assert.True(frm.NeedSave);
+                frm.Activate();
+                Click(w.Items.Save);
+
+                w.Main.CloseProject();
+                Assert.Equal(IkRtn.Ok, w.Main.OpenProject(path));
+                frm = (frmRtf)w.Open(w.Context.Project.Files[0]);
+                frm.RichEditor.Select(0, 4);
                 Assert.True(frm.RichEditor.SelectionFont.Bold);
             }
         }

@@ -40,6 +40,12 @@ namespace DevExpress.XtraRichEdit
 
         public event EventHandler RtfTextChanged;
 
+        // A format changes no text, so the command items tell of it here.
+        internal void OnFormatChanged()
+        {
+            RtfTextChanged?.Invoke(this, EventArgs.Empty);
+        }
+
         // Mono drops the formats put on the text before the handle is made (a document window
         // loads its file before it is shown), so they are put on again then.
         List<RtfFormat.Run> _pendingRuns;
@@ -79,7 +85,7 @@ namespace DevExpress.XtraRichEdit
             }
         }
 
-        /// <summary>Tags dropped, line breaks kept, text coloured from the page's CSS.</summary>
+        /// <summary>Tags and title dropped, line breaks kept, text coloured from the page's CSS.</summary>
         public string HtmlText
         {
             set
@@ -87,6 +93,8 @@ namespace DevExpress.XtraRichEdit
                 var runs = new List<RtfFormat.Run>();
                 Text = RtfFormat.FromHtml(value ?? "", Font, runs);
                 Format(0, runs);
+                if (!IsHandleCreated)
+                    _pendingRuns = runs;
             }
         }
 

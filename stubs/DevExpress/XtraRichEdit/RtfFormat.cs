@@ -264,7 +264,7 @@ namespace DevExpress.XtraRichEdit
                         collapsible = white;
                     }
                 }
-                else if (name == "style" || name == "script")
+                else if (name == "style" || name == "script" || name == "title")
                     skip = !close;
                 else if (name == "br" || close && LineEnds.Contains(name) && text.Length > 0
                     && text[text.Length - 1] != '\n')

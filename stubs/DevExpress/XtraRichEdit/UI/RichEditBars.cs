@@ -79,10 +79,25 @@ namespace DevExpress.XtraRichEdit.UI
             return r.SelectionFont ?? r.Font;
         }
 
+        // Mono gives the default font at a line start for a selection the mouse made; the same
+        // range selected anew gives its own, which a command keeps.
+        static Font Own(RichTextBox r)
+        {
+            r.Select(r.SelectionStart, r.SelectedText.Length);
+            return Current(r);
+        }
+
+        // A format changes no text, so the editor is told of it when it changed selected text.
+        static void Changed(RichTextBox r)
+        {
+            if (r.SelectedText.Length > 0) ((RichEditControl)r).OnFormatChanged();
+        }
+
         internal static void Style(RichTextBox r, FontStyle style)
         {
-            var f = Current(r);
+            var f = Own(r);
             r.SelectionFont = new Font(f, f.Style ^ style);
+            Changed(r);
         }
 
         internal static bool Has(RichTextBox r, FontStyle style)
@@ -92,14 +107,18 @@ namespace DevExpress.XtraRichEdit.UI
 
         internal static void Size(RichTextBox r, float size)
         {
-            var f = Current(r);
-            if (size > 0) r.SelectionFont = new Font(f.FontFamily, size, f.Style);
+            var f = Own(r);
+            if (size <= 0) return;
+            r.SelectionFont = new Font(f.FontFamily, size, f.Style);
+            Changed(r);
         }
 
         internal static void Name(RichTextBox r, string name)
         {
-            var f = Current(r);
-            if (!string.IsNullOrEmpty(name)) r.SelectionFont = new Font(name, f.Size, f.Style);
+            var f = Own(r);
+            if (string.IsNullOrEmpty(name)) return;
+            r.SelectionFont = new Font(name, f.Size, f.Style);
+            Changed(r);
         }
 
         internal static void Case(RichTextBox r, Func<string, string> change)
@@ -117,6 +136,7 @@ namespace DevExpress.XtraRichEdit.UI
                 if (dialog.ShowDialog(r) != DialogResult.OK) return;
                 if (back) r.SelectionBackColor = dialog.Color;
                 else r.SelectionColor = dialog.Color;
+                Changed(r);
             }
         }
 
@@ -131,6 +151,7 @@ namespace DevExpress.XtraRichEdit.UI
             r.SelectionColor = r.ForeColor;
             r.SelectionBackColor = r.BackColor;
             r.SelectionCharOffset = 0;
+            Changed(r);
         }
 
         const string Bullet = "\u2022 ";
@@ -176,7 +197,7 @@ namespace DevExpress.XtraRichEdit.UI
 
         internal static float Step(RichTextBox r, bool up)
         {
-            var size = Current(r).Size;
+            var size = Own(r).Size;
             var sizes = RepositoryItemRichEditFontSizeEdit.Sizes;
             return up ? sizes.FirstOrDefault(s => s > size) : sizes.LastOrDefault(s => s < size);
         }
