@@ -1,8 +1,5 @@
 using System;
 using System.ComponentModel;
-using System.Linq;
-using System.Text;
-using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using DevExpress.XtraRichEdit;
 using DevExpress.XtraRichEdit.UI;
@@ -675,62 +672,20 @@ namespace ElnoRa
         }
 
         /// <summary>
-        /// The page of an Mht: its first text/html part, decoded as the part's headers say
-        /// (base64 or quoted-printable, in its charset). Text without MIME headers is the page.
+        /// The page of an Mht: the HTML body of its MIME message. Text that is no MIME message, or
+        /// has no HTML body, is the page.
         /// </summary>
         private static string MhtPage(string mht)
         {
-            return MimeHtml(mht) ?? mht;
-        }
-
-        /// <summary>
-        /// The HTML of a MIME part, or of the first part below it that has HTML; null if none.
-        /// </summary>
-        private static string MimeHtml(string part)
-        {
-            Match head = Regex.Match(part, @"\A(?:[\w-]+:[^\n]*\n(?:[ \t][^\n]*\n)*)+\r?\n");
-            if (!head.Success)
-                return null;
-            string headers = Regex.Replace(head.Value, @"\r?\n[ \t]+", " ");
-            string type = MimeValue(headers, @"^Content-Type:(.*)$");
-            string body = part.Substring(head.Length);
-            if (type.StartsWith("multipart/", StringComparison.OrdinalIgnoreCase))
+            try
             {
-                string boundary = "--" + MimeValue(type, @"boundary\s*=\s*(?:""([^""]*)""|([^;\s]+))");
-                foreach (string inner in body.Split(new[] { boundary }, StringSplitOptions.None).Skip(1))
-                {
-                    string html = MimeHtml(inner.Substring(inner.IndexOf('\n') + 1));
-                    if (html != null)
-                        return html;
-                }
-                return null;
+                MimeKit.MimeMessage message = MimeKit.MimeMessage.Load(new System.IO.MemoryStream(IkText.GetBytes(mht)));
+                return message.HtmlBody ?? mht;
             }
-            if (!type.StartsWith("text/html", StringComparison.OrdinalIgnoreCase))
-                return null;
-            string encoding = MimeValue(headers, @"^Content-Transfer-Encoding:(.*)$").ToLowerInvariant();
-            byte[] bytes;
-            if (encoding == "base64")
-                bytes = Convert.FromBase64String(Regex.Replace(body, "[^A-Za-z0-9+/=]", ""));
-            else if (encoding == "quoted-printable")
+            catch (FormatException)
             {
-                // Soft line breaks dropped, each =XX made the byte XX.
-                string qp = Regex.Replace(body, @"=\r?\n", "");
-                bytes = Encoding.GetEncoding("iso-8859-1").GetBytes(Regex.Replace(qp, "=([0-9A-Fa-f]{2})",
-                    m => "" + (char)Convert.ToByte(m.Groups[1].Value, 16)));
+                return mht;
             }
-            else
-                return body;
-            string charset = MimeValue(type, @"charset\s*=\s*(?:""([^""]*)""|([^;\s]+))");
-            return Encoding.GetEncoding(charset == "" ? "utf-8" : charset).GetString(bytes);
-        }
-
-        /// <summary>
-        /// What the pattern's groups take, trimmed; headers are matched a line at a time.
-        /// </summary>
-        private static string MimeValue(string text, string pattern)
-        {
-            Match m = Regex.Match(text, pattern, RegexOptions.Multiline | RegexOptions.IgnoreCase);
-            return (m.Groups[1].Value + m.Groups[2].Value).Trim();
         }
         #endregion
 
