@@ -12,7 +12,8 @@ namespace ElnoRa
 {
     /// <summary>
     /// Document window for rich-text user files. Init loads a file's RTF into the editor, and
-    /// GetData returns the current RTF as bytes. Four toolbars drive the editor's commands.
+    /// GetData returns the current RTF as bytes; a Txt stays plain text and an Mht shows its page.
+    /// Four toolbars drive the editor's commands.
     /// </summary>
     public class frmRtf:frmFileBase
     {
@@ -133,14 +134,17 @@ namespace ElnoRa
         public override void Init(IkUserFile file)
         {
             ModelObj = file;
-            // The file's text data is handed to the editor as RTF markup, so it is expected to
-            // hold RTF.
+            // The file's text data is handed to the editor as RTF markup (text that is not RTF goes
+            // in as plain text); an Mht's page goes in as HTML.
             string txt = file.ReadTextData();
             // Assigning RtfText raises RtfTextChanged, and editor_RtfTextChanged then runs
             // ProcessTextChanged. NeedSave is cleared on the next line, after the load, so a newly
             // opened file starts out unchanged. If the reset moved above this assignment, the load
             // itself could leave the file flagged as edited.
-            editor.RtfText = txt;
+            if (file.Option.ItemType == IkItemType.Ids.Mht)
+                editor.HtmlText = MhtPage(txt);
+            else
+                editor.RtfText = txt;
             // This must stay after the RtfText assignment, for the reason given there.
             NeedSave = false;
         }
@@ -647,20 +651,40 @@ namespace ElnoRa
         }
 
         /// <summary>
-        /// Returns the editor's current RTF markup, turned into bytes by IkText.GetBytes. Any
-        /// exception from reading or converting the text is swallowed and null is returned. Callers
-        /// must treat null as failure, not as an empty document.
+        /// Returns the editor's current RTF markup, turned into bytes by IkText.GetBytes; a Txt
+        /// gives the editor's plain text, and an Mht, as there is no HTML editor, its stored page
+        /// unchanged. Any exception from reading or converting the text is swallowed and null is
+        /// returned. Callers must treat null as failure, not as an empty document.
         /// </summary>
         public override byte[] GetData()
         {
             try
             {
-                var txt = editor.RtfText;
+                var type = ModelObj.Option.ItemType;
+                var txt = type == IkItemType.Ids.Txt ? editor.Text
+                    : type == IkItemType.Ids.Mht ? ModelObj.ReadTextData() : editor.RtfText;
                 return IkText.GetBytes(txt);
             }
             catch
             {
                 return null;
+            }
+        }
+
+        /// <summary>
+        /// The page of an Mht: the HTML body of its MIME message. Text that is no MIME message, or
+        /// has no HTML body, is the page.
+        /// </summary>
+        private static string MhtPage(string mht)
+        {
+            try
+            {
+                MimeKit.MimeMessage message = MimeKit.MimeMessage.Load(new System.IO.MemoryStream(IkText.GetBytes(mht)));
+                return message.HtmlBody ?? mht;
+            }
+            catch (FormatException)
+            {
+                return mht;
             }
         }
         #endregion
