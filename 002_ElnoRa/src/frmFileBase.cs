@@ -20,6 +20,7 @@ namespace ElnoRa
             InitializeComponent();
         }
 
+        #region Public
         /// <summary>
         /// Txt and Mht open in frmRtf, the one window that shows text: it keeps a Txt plain text
         /// and shows an Mht's page.
@@ -61,7 +62,9 @@ namespace ElnoRa
             _quitting = true;
             Close();
         }
+        #endregion
 
+        #region Event
         /// <summary>
         /// The close box goes the way of File > 关闭 (frmMain.CloseFile), so a changed document is
         /// offered for saving; that call runs after this event, and closes through QuitForm.
@@ -76,5 +79,6 @@ namespace ElnoRa
             }
             base.OnFormClosing(e);
         }
+        #endregion
     }
 }
