@@ -12,8 +12,8 @@ namespace ElnoRa
 {
     /// <summary>
     /// Document window for rich-text user files. Init loads a file's RTF into the editor, and
-    /// GetData returns the current RTF as bytes; a Txt stays plain text and an Mht shows its page.
-    /// Four toolbars drive the editor's commands.
+    /// GetData returns the current RTF as bytes; a Txt stays plain text and an Mht shows its page
+    /// read-only. Four toolbars drive the editor's commands.
     /// </summary>
     public class frmRtf:frmFileBase
     {
@@ -141,7 +141,9 @@ namespace ElnoRa
             // ProcessTextChanged. NeedSave is cleared on the next line, after the load, so a newly
             // opened file starts out unchanged. If the reset moved above this assignment, the load
             // itself could leave the file flagged as edited.
-            if (file.Option.ItemType == IkItemType.Ids.Mht)
+            // An Mht, like a Pdf, is kept as it was stored, so its window takes no edits.
+            editor.ReadOnly = file.Option.ItemType == IkItemType.Ids.Mht;
+            if (editor.ReadOnly)
                 editor.HtmlText = MhtPage(txt);
             else
                 editor.RtfText = txt;

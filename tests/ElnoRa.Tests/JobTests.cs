@@ -393,6 +393,15 @@ namespace ElnoRa.Tests
                     "<html><body><p>Caf=C3=A9 =\r\npage</p></body></html>\r\n--b--\r\n";
                 frmRtf frm = (frmRtf)w.Open(w.Import("p.mht", Utf8(mht), IkItemType.Ids.Mht));
                 Assert.Equal("Café page", frm.RichEditor.Text.Trim());
+
+                // The page is kept as stored, so the window takes no typing and no format.
+                Assert.True(frm.RichEditor.ReadOnly);
+                frm.RichEditor.SelectAll();
+                Click(frm.CmdToggleFontBold);
+                Click(frm.CmdCut);
+                Assert.False(frm.RichEditor.SelectionFont.Bold);
+                Assert.Equal("Café page", frm.RichEditor.Text.Trim());
+                Assert.False(frm.NeedSave);
             }
         }
 

@@ -49,8 +49,15 @@ namespace DevExpress.XtraBars
         internal void Run(Action<T> command)
         {
             if (_control == null || command == null) return;
-            command(_control);
+            if (Takes(command))
+                command(_control);
             UpdateItems();
+        }
+
+        /// <summary>Whether the control, in its present state, lets the command run.</summary>
+        protected virtual bool Takes(Action<T> command)
+        {
+            return true;
         }
 
         public void BeginInit()

@@ -27,6 +27,13 @@ namespace DevExpress.XtraRichEdit.UI
         {
             UpdateItems();
         }
+
+        // Mono's read-only RichTextBox still takes changes made in code, so a read-only editor
+        // is given no command but Copy, which changes nothing.
+        protected override bool Takes(Action<RichEditControl> command)
+        {
+            return !Control.ReadOnly || command == CopyItem.Command;
+        }
     }
 
     public class RichEditSubItem : BarSubItem
@@ -79,12 +86,23 @@ namespace DevExpress.XtraRichEdit.UI
             return r.SelectionFont ?? r.Font;
         }
 
-        // Mono gives the default font at a line start for a selection the mouse made; the same
-        // range selected anew gives its own, which a command keeps.
+        // Mono gives the default font at a line start, for a selection the mouse made and for a
+        // caret. The same range selected anew gives its own, and a caret takes the font of the
+        // character before it, or at a line start of the one after it, which a command keeps.
         static Font Own(RichTextBox r)
         {
-            r.Select(r.SelectionStart, r.SelectedText.Length);
-            return Current(r);
+            int start = r.SelectionStart, length = r.SelectedText.Length;
+            var text = r.Text;
+            int at = start > 0 && text[start - 1] != '\n' ? start - 1 : start;
+            if (length > 0 || at >= text.Length || text[at] == '\n')
+            {
+                r.Select(start, length);
+                return Current(r);
+            }
+            r.Select(at, 1);
+            var font = Current(r);
+            r.Select(start, 0);
+            return font;
         }
 
         // A format changes no text, so the editor is told of it when it changed selected text.
@@ -206,7 +224,11 @@ namespace DevExpress.XtraRichEdit.UI
     public class UndoItem : RichEditButtonItem { public UndoItem() : base("Undo", r => r.Undo()) { } }
     public class RedoItem : RichEditButtonItem { public RedoItem() : base("Redo", r => r.Redo()) { } }
     public class CutItem : RichEditButtonItem { public CutItem() : base("Cut", r => r.Cut()) { } }
-    public class CopyItem : RichEditButtonItem { public CopyItem() : base("Copy", r => r.Copy()) { } }
+    public class CopyItem : RichEditButtonItem
+    {
+        internal static readonly Action<RichEditControl> Command = r => r.Copy();
+        public CopyItem() : base("Copy", Command) { }
+    }
     public class PasteItem : RichEditButtonItem { public PasteItem() : base("Paste", r => r.Paste()) { } }
     public class PasteSpecialItem : RichEditButtonItem { public PasteSpecialItem() : base("Paste Special") { } }
     public class FindItem : RichEditButtonItem { public FindItem() : base("Find") { } }
