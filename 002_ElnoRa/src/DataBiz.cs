@@ -42,7 +42,8 @@ namespace ElnoRa
             UcArgContext context = arg.Context;
 
             IkCore.IkDataFile cDf = new IkCore.IkDataFile();
-            cDf.OpenFile(arg.Path, false);
+            if (cDf.OpenFile(arg.Path, false) != IkGlobal.IkRtn.Ok)
+                throw new IkException(IkErrorMsg.FailedToOpenProject);
 
             IkProject cProjectNew = new IkProject();
             // The new project replaces the context project before the password check, so a

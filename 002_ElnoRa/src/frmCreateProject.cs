@@ -48,6 +48,12 @@ namespace ElnoRa
                 IkErrorMsg.ShowMsg(IkErrorMsg.InvalidPathOrFileName);
                 return;
             }
+            // An existing project is never replaced by an empty one.
+            if (System.IO.File.Exists(FullPath + ".kbf"))
+            {
+                IkErrorMsg.ShowMsg(IkErrorMsg.ExistedFile);
+                return;
+            }
 
             DialogResult = DialogResult.OK;
         }

@@ -43,7 +43,9 @@ namespace IkModel
         public IkRtn CreateFile(string path)
         {
             Df = new IkDataFile();
-            Df.OpenFile(path, true);
+            IkRtn rtn = Df.OpenFile(path, true);
+            if (rtn != IkRtn.Ok)
+                return rtn;
             ConfigFold = Df.InsertEntry(Df.Root, ConfigFoldName);
             DataFold = Df.InsertEntry(Df.Root, DataFoldName);
             Option.Data = Df.InsertData(ConfigFold, SettingName, Option.BuildXml(null));

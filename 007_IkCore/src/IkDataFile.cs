@@ -25,19 +25,20 @@ namespace IkCore
 
         /// <summary>
         /// With create set, an empty file is started at the path (an existing one is replaced on
-        /// the first Commit); otherwise the file is read.
+        /// the first Commit); otherwise the file is read. A file that can't be opened, or is no
+        /// project, gives Failure and leaves nothing open.
         /// </summary>
         public IkRtn OpenFile(string path, bool create)
         {
             CloseFile();
-            _file = new FileStream(path, create ? FileMode.OpenOrCreate : FileMode.Open, FileAccess.ReadWrite, FileShare.Read);
-            Path = path;
-            Root = new BaseEntry();
-            if (create)
-                return IkRtn.Ok;
-
             try
             {
+                _file = new FileStream(path, create ? FileMode.OpenOrCreate : FileMode.Open, FileAccess.ReadWrite, FileShare.Read);
+                Path = path;
+                Root = new BaseEntry();
+                if (create)
+                    return IkRtn.Ok;
+
                 using (BinaryReader reader = new BinaryReader(_file, Encoding.UTF8, true))
                 {
                     if (reader.ReadString() != Magic)
@@ -48,7 +49,7 @@ namespace IkCore
             catch
             {
                 CloseFile();
-                throw;
+                return IkRtn.Failure;
             }
             return IkRtn.Ok;
         }

@@ -62,9 +62,15 @@ namespace ElnoRa.Tests
         /// Answers a MessageBox (or any other dialog not of this program) with the button whose
         /// caption is given.
         /// </summary>
-        public static void AnswerBox(DialogResult result)
+        public static void AnswerBox(DialogResult result, Action<string> shown = null)
         {
-            Answer<Form>(f => f.DialogResult = result, "MessageBoxForm");
+            Answer<Form>(f =>
+            {
+                if (shown != null)
+                    shown((string)f.GetType().GetField("msgbox_text",
+                        System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(f));
+                f.DialogResult = result;
+            }, "MessageBoxForm");
         }
 
         public static T Find<T>(Control parent, string name) where T : Control
@@ -237,6 +243,49 @@ namespace ElnoRa.Tests
                 MainWindow.Answer<frmConfirmPsw>(f => Find(f, "btnCancel").PerformClick());
                 Assert.Equal(IkRtn.Cancel, w.Main.OpenProject(path));
                 Assert.Null(w.Context.Project);
+            }
+        }
+
+        [Fact]
+        public void J02_AFileNoProjectCanUseIsRefusedWithItsMessage()
+        {
+            using (MainWindow w = new MainWindow())
+            {
+                string path = w.NewProjectFile("kb");
+                byte[] before = File.ReadAllBytes(path);
+                Assert.Equal(IkRtn.Ok, w.Main.OpenProject(path));
+
+                // 新建工程 with the open project's own name is refused, and the dialog stays open.
+                string shown = null;
+                bool stayed = false;
+                MainWindow.Answer<frmCreateProject>(f =>
+                {
+                    MainWindow.Find<Control>(f, "txtName").Text = "kb";
+                    MainWindow.Find<Control>(f, "txtFolder").Text = w.Dir;
+                    MainWindow.AnswerBox(DialogResult.OK, m => shown = m);
+                    Find(f, "btnOK").PerformClick();
+                    stayed = f.DialogResult == DialogResult.None;
+                    f.DialogResult = DialogResult.Cancel;
+                });
+                Click(w.Items.CreateNewProjet);
+                Assert.Equal(IkErrorMsg.ExistedFile, shown);
+                Assert.True(stayed);
+                Assert.Equal(path, w.Context.Project.Df.Path);
+
+                // A file that is no project gives 打开文件失败 and leaves no project open.
+                string junk = Path.Combine(w.Dir, "junk.kbf");
+                File.WriteAllText(junk, "not a project");
+                MainWindow.Answer<Form>(f =>
+                {
+                    f.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.Text == "").Text = junk;
+                    f.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+                }, "DialogForm");
+                MainWindow.AnswerBox(DialogResult.OK, m => shown = m);
+                Click(w.Items.OpenProjet);
+                Assert.Equal(IkErrorMsg.FailedToOpenProject, shown);
+                Assert.Null(w.Context.Project);
+                Assert.Equal(IkIdeState.Init, w.Main.IdeContext.MainFormState);
+                Assert.Equal(before, File.ReadAllBytes(path));
             }
         }
 
