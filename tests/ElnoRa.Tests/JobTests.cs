@@ -60,7 +60,7 @@ namespace ElnoRa.Tests
 
         /// <summary>
         /// Answers a MessageBox (or any other dialog not of this program) with the button whose
-        /// caption is given.
+        /// caption is given; shown, if given, gets the box's message first.
         /// </summary>
         public static void AnswerBox(DialogResult result, Action<string> shown = null)
         {
