@@ -46,19 +46,23 @@ namespace ElnoRa
                 throw new IkException(IkErrorMsg.FailedToOpenProject);
 
             IkProject cProjectNew = new IkProject();
-            // The new project replaces the context project before the password check, so a
-            // cancelled password leaves it set but with an unfilled tree.
+            // The new project replaces the context project before the password check; a
+            // cancelled password closes its file and puts the old one back.
             context.Project = cProjectNew;
             cProjectNew.Init(cDf);
             //密码
             if (!string.IsNullOrEmpty(context.Project.Option.Psw))
             {
-                frmConfirmPsw cFrm = new frmConfirmPsw();
+                using frmConfirmPsw cFrm = new frmConfirmPsw();
                 cFrm.Init(context.Project);
 
                 System.Windows.Forms.DialogResult dlgRtn = cFrm.ShowDialog();
                 if (dlgRtn != System.Windows.Forms.DialogResult.OK)
+                {
+                    cDf.CloseFile();
+                    context.Project = cProjectOld;
                     return IkGlobal.IkRtn.Cancel;
+                }
             }
 
             // The tree is filled only after any password is confirmed.
@@ -102,7 +106,7 @@ namespace ElnoRa
         [IkGlobal.IkMethodInfoAttribute("Kb_00000", "创建工程", IkGlobal.IkMethodType.Logic, IkGlobal.IkMethodState.Usable, "0.1.0")]
         public IkGlobal.IkRtn CreateKb(UcArgCreateKb arg)
         {
-            frmCreateProject frm = new frmCreateProject();
+            using frmCreateProject frm = new frmCreateProject();
             if (frm.ShowDialog() != System.Windows.Forms.DialogResult.OK)
                 return IkGlobal.IkRtn.Cancel;
 

@@ -53,7 +53,7 @@ namespace ElnoRa
 
         private IkRtn GetExportDirectory(UcArgExportFile arg)
         {
-            FolderBrowserDialog dlg = new FolderBrowserDialog();
+            using FolderBrowserDialog dlg = new FolderBrowserDialog();
             // The dialog result is not read. Cancel is detected only by an empty SelectedPath.
             dlg.ShowDialog();
 
@@ -106,8 +106,8 @@ namespace ElnoRa
             if (file != null)
             {
                 // Stored suffixes may or may not start with a dot. Both "txt" and ".txt" give
-                // "Name.txt". Suffix must be non-empty, because index 0 is read.
-                string suffix1 = (file.Option.Suffix[0] == '.') ? "" : ".";
+                // "Name.txt"; an empty suffix (a file imported without one) gives "Name".
+                string suffix1 = (file.Option.Suffix == "" || file.Option.Suffix[0] == '.') ? "" : ".";
                 string path1 = path + "\\" + file.Option.Name + suffix1 + 
                     file.Option.Suffix;
                 // Text items go through the encoding-aware writer. Everything else is copied byte
@@ -176,7 +176,7 @@ namespace ElnoRa
             // Otherwise one dialog lists every form's full tree path.
             if (!arg.ConfirmToSave)
             {
-                ElnoRa.Form.ConfirmSavingFilesForm frm = new 
+                using ElnoRa.Form.ConfirmSavingFilesForm frm = new 
                   ElnoRa.Form.ConfirmSavingFilesForm();
                 for (int i = 0; i < arg.Forms.Count; i++)
                 {
@@ -312,7 +312,7 @@ namespace ElnoRa
             IkParseResult parseResult = IkParser.ParseCode(arg.Code, arg.ParserId);
             // A throwaway editor turns the parser's HTML into RTF, which is inserted at the caret
             // of the target document.
-            RichEditControl tmp = new RichEditControl();
+            using RichEditControl tmp = new RichEditControl();
             tmp.HtmlText = parseResult.ParsedCode;
             RichEditControl tmpRichEditor = tmp;
             Document doc = arg.DocForm.RichEditor.Document;
@@ -383,7 +383,7 @@ namespace ElnoRa
 
         private IkRtn GetFileInfo(UcArgDefineFile arg)
         {
-            frmAddFile frm = new frmAddFile();
+            using frmAddFile frm = new frmAddFile();
             if (frm.ShowDialog() != DialogResult.OK)
                 return IkRtn.Cancel;
 
@@ -464,7 +464,7 @@ namespace ElnoRa
 
         private IkRtn GetNewName(UcArgRenameObj arg)
         {
-            frmRenameObj frm = new frmRenameObj();
+            using frmRenameObj frm = new frmRenameObj();
             frm.Init(arg.ModelObj);
             if (frm.ShowDialog() != DialogResult.OK)
                 return IkRtn.Cancel;
@@ -554,7 +554,7 @@ namespace ElnoRa
            "0.1.0")]
         public IkRtn FindData(UcArgFindData arg)
         {
-            frmFindDataSetting frm = new frmFindDataSetting();
+            using frmFindDataSetting frm = new frmFindDataSetting();
             frm.Setting = arg.Setting;
 
             if (frm.ShowDialog() == DialogResult.OK)
@@ -721,7 +721,7 @@ namespace ElnoRa
 
         private IkRtn GetFileInfo(UcArgImportFile arg)
         {
-            frmImportFile frm1 = new frmImportFile();
+            using frmImportFile frm1 = new frmImportFile();
             if (frm1.ShowDialog() != DialogResult.OK)
                 return IkRtn.Cancel;
 
@@ -806,7 +806,7 @@ namespace ElnoRa
 
         private IkRtn GetFoldInfo(UcArgDefineFold arg)
         {
-            frmAddFold frm1 = new frmAddFold();
+            using frmAddFold frm1 = new frmAddFold();
             if (frm1.ShowDialog() != DialogResult.OK)
                 return IkRtn.Cancel;
 
@@ -893,7 +893,7 @@ namespace ElnoRa
 
             if (!arg.ConfirmToSave)
             {
-                ElnoRa.Form.ConfirmSavingFilesForm frm = new 
+                using ElnoRa.Form.ConfirmSavingFilesForm frm = new 
                    ElnoRa.Form.ConfirmSavingFilesForm();
                 string fullpath = arg.Context.ProjectTree.GetFullPath(
                   arg.Form.ModelObj.Node);
@@ -1035,7 +1035,7 @@ namespace ElnoRa
             // The page is set first, because the position below is built from CurrentPageNumber.
             pdfViewer.CurrentPageNumber = result.PageNumber;
 
-            Graphics g = pdfViewer.CreateGraphics();
+            using Graphics g = pdfViewer.CreateGraphics();
             // PDF sizes are in points, 72 per inch. Example: a range 144 points wide at 96 DPI is
             // 192 pixels.
             int width = (int)(result.SelectRange.Width * g.DpiX/72);

@@ -35,7 +35,7 @@ namespace ElnoRa
 
         private void btnBrowse_Click(object sender, EventArgs e)
         {
-            FolderBrowserDialog dlg = new FolderBrowserDialog();
+            using FolderBrowserDialog dlg = new FolderBrowserDialog();
             dlg.SelectedPath = txtFolder.Text;
             if (dlg.ShowDialog() == DialogResult.OK)
                 txtFolder.Text = dlg.SelectedPath;

@@ -51,7 +51,6 @@ namespace ElnoRa
         private void txtPath_TextChanged(object sender, EventArgs e)
         {
             // Cut by hand: Path.GetExtension throws on characters a half-typed path may hold.
-            // TxtToId, unlike SuffixToId, knows "rtf" too.
             string suffix = Path.Substring(Path.LastIndexOf('.') + 1);
             int index = cboType.Items.IndexOf(IkItemType.IdToTxt(IkItemType.TxtToId(suffix)));
             if (index >= 0)

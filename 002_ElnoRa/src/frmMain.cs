@@ -177,13 +177,7 @@ namespace ElnoRa
             arg.BuildArg(path);
             IkRtn rtn = Kb.OpenKb(arg);
             if (rtn != IkRtn.Ok)
-            {
-                // A refused password leaves the new project set and its file open; release it.
-                if (Context.Project != null && Context.Project.Df != null)
-                    Kb.CloseKb(new UcArgCloseKb(Context));
-                Context.Project = null;
                 return rtn;
-            }
 
             Setting.RecentKbs.RemoveAll(p => string.Compare(p, arg.Path, true) == 0);
             Setting.RecentKbs.Insert(0, arg.Path);
@@ -251,7 +245,7 @@ namespace ElnoRa
 
         private IkRtn SetPassword()
         {
-            frmSetPassword frm = new frmSetPassword();
+            using frmSetPassword frm = new frmSetPassword();
             frm.Init(Context.Project);
             frm.ShowDialog();
             return IkRtn.Ok;

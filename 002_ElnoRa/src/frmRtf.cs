@@ -318,7 +318,7 @@ namespace ElnoRa
             this.CmdSetSesquialteralParagraphSpacing.Name = "CmdSetSesquialteralParagraphSpacing";
             this.CmdSetDoubleParagraphSpacing = new SetDoubleParagraphSpacingItem();
             this.CmdSetDoubleParagraphSpacing.Id = barManager.GetNewItemId();
-            this.CmdSetDoubleParagraphSpacing.Name = "CmdSetSesquialteralParagraphSpacing";
+            this.CmdSetDoubleParagraphSpacing.Name = "CmdSetDoubleParagraphSpacing";
             this.CmdShowLineSpacingForm = new ShowLineSpacingFormItem();
             this.CmdShowLineSpacingForm.Id = barManager.GetNewItemId();
             this.CmdShowLineSpacingForm.Name = "CmdShowLineSpacingForm";

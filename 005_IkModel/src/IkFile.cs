@@ -93,29 +93,26 @@ namespace IkModel
 
         private List<FindResultBase> FindDataInDoc(FindSetting setting)
         {
-            MemoryStream stream = new MemoryStream(Data.GetData());
-            RichEditControl editor = new RichEditControl();
-            editor.LoadDocument(stream, DocumentFormat.Doc);
+            MemoryStream stream = new MemoryStream(ReadBinaryData());
+            using RichEditControl editor = new RichEditControl();
+            editor.LoadDocument(stream, DocumentFormat.OpenXml);
             return FindDataInRichEditor(editor, setting);
         }
 
         private List<FindResultBase> FindDataInTxt(FindSetting setting)
         {
-            // The stored bytes are searched as they are; this method does not call ReadBinaryData
-            // or ReadTextData.
-            byte[] data = Data.GetData();
-            string text = IkGlobal.IkText.GetString(data);
-            RichEditControl editor = new RichEditControl();
-            // The stored text is loaded as RTF, so this path treats Txt items as rich text.
-            editor.RtfText = text;
+            // The stored text is decoded and searched as plain text.
+            string text = ReadTextData();
+            using RichEditControl editor = new RichEditControl();
+            editor.Text = text;
             return FindDataInRichEditor(editor, setting);
         }
 
         private List<FindResultBase> FindDataInPdf(FindSetting setting)
         {
-            byte[] data = Data.GetData();
+            byte[] data = ReadBinaryData();
             IkGlobal.IkText.GetString(data);
-            PdfViewer viewer = new PdfViewer();
+            using PdfViewer viewer = new PdfViewer();
             MemoryStream stream = new MemoryStream(data);
             viewer.LoadDocument(stream);
             stream.Close();

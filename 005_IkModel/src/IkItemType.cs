@@ -18,7 +18,6 @@ namespace IkModel
                 return IkItemType.Ids.Pdf;
             }
 
-            // rtf is accepted here but not in SuffixToId, which returns Invalid for it.
             if (String.Compare(name, "rtf", true) == 0)
             {
                 return IkItemType.Ids.Rtf;
@@ -81,6 +80,11 @@ namespace IkModel
             if (String.Compare(name, "doc", true) == 0)
             {
                 return IkItemType.Ids.Docx;
+            }
+
+            if (String.Compare(name, nameof(IkItemType.Ids.Rtf), true) == 0)
+            {
+                return IkItemType.Ids.Rtf;
             }
 
             if (String.Compare(name, nameof(IkItemType.Ids.Mht), true) == 0)

@@ -82,18 +82,13 @@ namespace IkModel
                 text.Append("<?xml version=\"1.0\" encoding=\"utf-8\"?>");
             }
 
-            // Formatting mutates the properties themselves, so repeated BuildXml calls format the
-            // stored values again.
-            Name = IkText.FormatValueByXMLKeyWord(Name);
-            Comment = IkText.FormatValueByXMLKeyWord(Comment);
-
+            // The values are formatted as they are written; the properties keep what they hold.
             text.Append("\r\n<FileSetting ");
-            text.Append("Name=\"" + Name + "\" ");
-            text.Append("Comment=\"" + Comment + "\" ");
-            // Suffix and Psw are written without the formatting applied to Name and Comment.
-            text.Append("Suffix=\"" + Suffix + "\" ");
+            text.Append("Name=\"" + IkText.FormatValueByXMLKeyWord(Name) + "\" ");
+            text.Append("Comment=\"" + IkText.FormatValueByXMLKeyWord(Comment) + "\" ");
+            text.Append("Suffix=\"" + IkText.FormatValueByXMLKeyWord(Suffix) + "\" ");
             text.Append("Type=\"" + ItemType + "\" ");
-            text.Append("Psw=\"" + Psw + "\" ");
+            text.Append("Psw=\"" + IkText.FormatValueByXMLKeyWord(Psw) + "\" ");
             text.Append("/>");
 
             return text.ToString();

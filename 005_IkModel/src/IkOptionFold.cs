@@ -78,17 +78,12 @@ namespace IkModel
                 text.Append("<?xml version=\"1.0\" encoding=\"utf-8\"?>");
             }
 
-            // Name and Comment are replaced in place with their formatted values, so calling
-            // BuildXml twice formats them twice.
-            Name = IkText.FormatValueByXMLKeyWord(Name);
-            Comment = IkText.FormatValueByXMLKeyWord(Comment);
-
+            // The values are formatted as they are written; the properties keep what they hold.
             text.Append("\r\n<FileSetting ");
-            text.Append("Name=\"" + Name + "\" ");
-            text.Append("Comment=\"" + Comment + "\" ");
+            text.Append("Name=\"" + IkText.FormatValueByXMLKeyWord(Name) + "\" ");
+            text.Append("Comment=\"" + IkText.FormatValueByXMLKeyWord(Comment) + "\" ");
             text.Append("Type=\"" + ItemType + "\" ");
-            // Psw is written without the formatting applied to Name and Comment.
-            text.Append("Psw=\"" + Psw + "\" ");
+            text.Append("Psw=\"" + IkText.FormatValueByXMLKeyWord(Psw) + "\" ");
             text.Append("/>");
 
             return text.ToString();

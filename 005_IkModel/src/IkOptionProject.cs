@@ -82,18 +82,15 @@ namespace IkModel
                 text.Append("<?xml version=\"1.0\" encoding=\"utf-8\"?>");
             }
 
-            Name = IkText.FormatValueByXMLKeyWord(Name);
-            Comment = IkText.FormatValueByXMLKeyWord(Comment);
-
             //写入当前的基本文件信息
 
             text.Append("\r\n<ProjectSetting ");
             // The written version is always the literal "0.1", whatever Version or BaseVersion
             // hold.
             text.Append("BaseVersion=\"0.1\" ");
-            text.Append("Name=\"" + Name + "\" ");
-            text.Append("Comment=\"" + Comment + "\" ");
-            text.Append("Psw=\"" + Psw + "\" ");
+            text.Append("Name=\"" + IkText.FormatValueByXMLKeyWord(Name) + "\" ");
+            text.Append("Comment=\"" + IkText.FormatValueByXMLKeyWord(Comment) + "\" ");
+            text.Append("Psw=\"" + IkText.FormatValueByXMLKeyWord(Psw) + "\" ");
             text.Append("/>");
 
             return text.ToString();

@@ -16,10 +16,9 @@ namespace IkModel
 
         public static void ReadTokenXml(string path)
         {
-            // The flag is set before loading, so if the load fails, later calls still return
-            // without retrying.
+            // The flag is set only once the file is read, so a load that fails is tried again by
+            // the next call.
             if (Loaded) return;
-            Loaded = true;
 
             XmlDocument xDoc = new XmlDocument();
             xDoc.Load(path);
@@ -39,6 +38,7 @@ namespace IkModel
                     ParserMsSql2000.ReadLangXml(node);
                 }
             }
+            Loaded = true;
         }
 
         /// <summary>

@@ -94,11 +94,11 @@ namespace IkModel
                 sb.Append("\t\t");
                 if (tokens.Count > 0)
                 {
-                    sb.Append(tokens[0]);
+                    sb.Append(IkGlobal.IkText.FormatValueByXMLKeyWord(tokens[0]));
                 }
                 for (int j = 1; j < tokens.Count; ++j)
                 {
-                    sb.Append(" " + tokens[j]);
+                    sb.Append(" " + IkGlobal.IkText.FormatValueByXMLKeyWord(tokens[j]));
                 }
                 sb.Append("\r\n");
                 sb.Append("\t</" + tokenType + ">\r\n");
@@ -125,7 +125,7 @@ namespace IkModel
             // Line endings are normalised to "\n" because the scanner treats only '\n' as a line
             // break. A lone "\r" is copied into the output unchanged.
             string textSource = result.OriginCode.Replace(Environment.NewLine,"\n");
-            textSource = textSource.Replace("\n\r", "\n");
+            textSource = textSource.Replace("\r\n", "\n");
             StringBuilder sb = new StringBuilder((int)(textSource.Length * 1.3));
             int textLength = textSource.Length;
             int i = 0;
@@ -187,11 +187,12 @@ namespace IkModel
         {
             int end = GetLastIndexOfComment(text, i);
             sb.Append(CommentStart);
-            // Comment text is copied one character at a time, so line breaks inside a comment
-            // appear as raw "\n" and are not counted as lines.
-            for (int j = i; j < end; j = CopyCommonText(sb, text, j))
+            // Comment text is copied one character at a time; a line break inside a comment is
+            // written as a Return, so it counts as a line.
+            for (int j = i; j < end; )
             {
                 char ch = text[j];
+                j = IsReturn(ch) ? CopyReturn(sb, text, j, end) : CopyCommonText(sb, text, j);
             }
             sb.Append(CommentEnd);
             return end;
@@ -252,7 +253,7 @@ namespace IkModel
             string str = ReadString(sb, text, i, out next);
 
             sb.Append(StringStart);
-            sb.Append(str);
+            sb.Append(System.Net.WebUtility.HtmlEncode(str));
             sb.Append(StringEnd);
 
             return next;
@@ -260,7 +261,8 @@ namespace IkModel
 
         protected int CopyCommonText(StringBuilder sb, string text, int i)
         {
-            sb.Append(text[i]);
+            // Written as HTML text, so "<" or "&" in the code cannot be read as markup.
+            sb.Append(System.Net.WebUtility.HtmlEncode(text[i].ToString()));
             ++i;
             return i;
         }
@@ -305,8 +307,10 @@ namespace IkModel
         }
         protected string ReadString(StringBuilder sb, string text, int i, out int next)
         {
-            // The string ends at the next matching quote character. An escaped quote ends it too.
+            // The string ends at the next matching quote character. In C#, a backslash outside a
+            // verbatim string takes the next character in, so an escaped quote does not end it.
             // An unterminated string runs to the end of the text.
+            bool escapes = this is IkParserCSharp && (i == 0 || text[i - 1] != '@');
             char quote = text[i];
             StringBuilder sbRtn = new StringBuilder(128);
             sbRtn.Append(text[i]);
@@ -316,6 +320,7 @@ namespace IkModel
                 char ch = text[i];
                 sbRtn.Append(ch);
                 if (quote == ch) break;
+                if (escapes && ch == '\\' && i + 1 < text.Length) sbRtn.Append(text[++i]);
             }
             // next points past the closing quote; if there is none, it points past the end of the
             // text, which still stops the caller's loop.

@@ -56,19 +56,18 @@ namespace IkModel
         {
             StringBuilder sb = new StringBuilder(20480);
             sb.Append("\t<CSharp>\r\n");
-            sb.AppendFormat("\t\t<Keyword Color=\"{0}\">\r\n", KeywordColor.ToArgb());
-            // The {0} placeholder receives the List object itself, so this line writes the list's
-            // type name rather than its tokens.
-            sb.AppendFormat("\t\t\t{0}\r\n", Keyword);
+            // The tokens and colours are those of Items and Colors, which ReadLangXml fills.
+            sb.AppendFormat("\t\t<Keyword Color=\"{0}\">\r\n", Colors["Keyword"].ToArgb());
+            sb.AppendFormat("\t\t\t{0}\r\n", IkGlobal.IkText.FormatValueByXMLKeyWord(string.Join(" ", Items["Keyword"])));
             sb.Append("\t\t</Keyword>\r\n");
-            sb.AppendFormat("\t\t<DataType Color=\"{0}\">\r\n", DataTypeColor.ToArgb());
-            sb.AppendFormat("\t\t\t{0}\r\n", DataType);
+            sb.AppendFormat("\t\t<DataType Color=\"{0}\">\r\n", Colors["DataType"].ToArgb());
+            sb.AppendFormat("\t\t\t{0}\r\n", IkGlobal.IkText.FormatValueByXMLKeyWord(string.Join(" ", Items["DataType"])));
             sb.Append("\t\t</DataType>\r\n");
-            sb.AppendFormat("\t\t<Preprocessor Color=\"{0}\">\r\n", PreprocessorColor.ToArgb());
-            sb.AppendFormat("\t\t\t{0}\r\n", Preprocessor);
+            sb.AppendFormat("\t\t<Preprocessor Color=\"{0}\">\r\n", Colors["Preprocessor"].ToArgb());
+            sb.AppendFormat("\t\t\t{0}\r\n", IkGlobal.IkText.FormatValueByXMLKeyWord(string.Join(" ", Items["Preprocessor"])));
             sb.Append("\t\t</Preprocessor>\r\n");
-            sb.AppendFormat("\t\t<Operator Color=\"{0}\">\r\n", OperatorColor.ToArgb());
-            sb.AppendFormat("\t\t\t{0}\r\n", Operator);
+            sb.AppendFormat("\t\t<Operator Color=\"{0}\">\r\n", Colors["Operator"].ToArgb());
+            sb.AppendFormat("\t\t\t{0}\r\n", IkGlobal.IkText.FormatValueByXMLKeyWord(string.Join(" ", Items["Operator"])));
             sb.Append("\t\t</Operator>\r\n");
             sb.Append("\t</CSharp>\r\n");
 

@@ -126,42 +126,41 @@ namespace IkModel
             StringBuilder sb = new StringBuilder(20480);
             sb.Append("\t<MsSql2000>\r\n");
 
-            sb.AppendFormat("\t\t<Functions Color=\"{0}\">\r\n", FunctionsColor.ToArgb());
-            // Formatting a List with {0} writes the list's type name, not its tokens. BuildXml in
-            // the base class writes the actual tokens.
-            sb.AppendFormat("\t\t\t{0}\r\n", Functions);
+            // The tokens and colours are those of Items and Colors, which ReadLangXml fills.
+            sb.AppendFormat("\t\t<Functions Color=\"{0}\">\r\n", Colors["Functions"].ToArgb());
+            sb.AppendFormat("\t\t\t{0}\r\n", IkGlobal.IkText.FormatValueByXMLKeyWord(string.Join(" ", Items["Functions"])));
             sb.Append("\t\t</Functions>\r\n");
 
-            sb.AppendFormat("\t\t<Clauses Color=\"{0}\">\r\n", ClausesColor.ToArgb());
-            sb.AppendFormat("\t\t\t{0}\r\n", Clauses);
+            sb.AppendFormat("\t\t<Clauses Color=\"{0}\">\r\n", Colors["Clauses"].ToArgb());
+            sb.AppendFormat("\t\t\t{0}\r\n", IkGlobal.IkText.FormatValueByXMLKeyWord(string.Join(" ", Items["Clauses"])));
             sb.Append("\t\t</Clauses>\r\n");
 
-            sb.AppendFormat("\t\t<OpAndVars Color=\"{0}\">\r\n", OperanAndVarColor.ToArgb());
-            sb.AppendFormat("\t\t\t{0}\r\n", OpAndVars);
+            sb.AppendFormat("\t\t<OpAndVars Color=\"{0}\">\r\n", Colors["OpAndVars"].ToArgb());
+            sb.AppendFormat("\t\t\t{0}\r\n", IkGlobal.IkText.FormatValueByXMLKeyWord(string.Join(" ", Items["OpAndVars"])));
             sb.Append("\t\t</OpAndVars>\r\n");
 
-            sb.AppendFormat("\t\t<GlobalVar Color=\"{0}\">\r\n", GlobalVarColor.ToArgb());
-            sb.AppendFormat("\t\t\t{0}\r\n", GlobalVar);
+            sb.AppendFormat("\t\t<GlobalVar Color=\"{0}\">\r\n", Colors["GlobalVar"].ToArgb());
+            sb.AppendFormat("\t\t\t{0}\r\n", IkGlobal.IkText.FormatValueByXMLKeyWord(string.Join(" ", Items["GlobalVar"])));
             sb.Append("\t\t</GlobalVar>\r\n");
 
-            sb.AppendFormat("\t\t<Command Color=\"{0}\">\r\n", CommandColor.ToArgb());
-            sb.AppendFormat("\t\t\t{0}\r\n", Command);
+            sb.AppendFormat("\t\t<Command Color=\"{0}\">\r\n", Colors["Command"].ToArgb());
+            sb.AppendFormat("\t\t\t{0}\r\n", IkGlobal.IkText.FormatValueByXMLKeyWord(string.Join(" ", Items["Command"])));
             sb.Append("\t\t</Command>\r\n");
 
-            sb.AppendFormat("\t\t<DataType Color=\"{0}\">\r\n", DataTypeColor.ToArgb());
-            sb.AppendFormat("\t\t\t{0}\r\n", DataType);
+            sb.AppendFormat("\t\t<DataType Color=\"{0}\">\r\n", Colors["DataType"].ToArgb());
+            sb.AppendFormat("\t\t\t{0}\r\n", IkGlobal.IkText.FormatValueByXMLKeyWord(string.Join(" ", Items["DataType"])));
             sb.Append("\t\t</DataType>\r\n");
 
-            sb.AppendFormat("\t\t<Operator Color=\"{0}\">\r\n", OperatorColor.ToArgb());
-            sb.AppendFormat("\t\t\t{0}\r\n", Operator);
+            sb.AppendFormat("\t\t<Operator Color=\"{0}\">\r\n", Colors["Operator"].ToArgb());
+            sb.AppendFormat("\t\t\t{0}\r\n", IkGlobal.IkText.FormatValueByXMLKeyWord(string.Join(" ", Items["Operator"])));
             sb.Append("\t\t</Operator>\r\n");
 
-            sb.AppendFormat("\t\t<Sp Color=\"{0}\">\r\n", SpColor.ToArgb());
-            sb.AppendFormat("\t\t\t{0}\r\n", Sp);
+            sb.AppendFormat("\t\t<Sp Color=\"{0}\">\r\n", Colors["Sp"].ToArgb());
+            sb.AppendFormat("\t\t\t{0}\r\n", IkGlobal.IkText.FormatValueByXMLKeyWord(string.Join(" ", Items["Sp"])));
             sb.Append("\t\t</Sp>\r\n");
 
-            sb.AppendFormat("\t\t<SystemTable Color=\"{0}\">\r\n", SystemTableColor.ToArgb());
-            sb.AppendFormat("\t\t\t{0}\r\n", SystemTable);
+            sb.AppendFormat("\t\t<SystemTable Color=\"{0}\">\r\n", Colors["SystemTable"].ToArgb());
+            sb.AppendFormat("\t\t\t{0}\r\n", IkGlobal.IkText.FormatValueByXMLKeyWord(string.Join(" ", Items["SystemTable"])));
             sb.Append("\t\t</SystemTable>\r\n");
 
 

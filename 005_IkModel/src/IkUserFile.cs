@@ -72,7 +72,7 @@ namespace IkModel
             // 获取。
             MemoryStream doc = new MemoryStream(this.ReadBinaryData());
 
-            RichEditControl rec = new RichEditControl();
+            using RichEditControl rec = new RichEditControl();
             // The byte data is read as OpenXml, so a legacy .doc stored as Docx would not load
             // here.
             rec.LoadDocument(doc, DevExpress.XtraRichEdit.DocumentFormat.OpenXml);
@@ -85,7 +85,7 @@ namespace IkModel
             // 获取纯文本对象。
             string txt = this.ReadTextData();
 
-            RichEditControl rec = new RichEditControl();
+            using RichEditControl rec = new RichEditControl();
 
             // Txt文本格式。
             if (this.Option.ItemType == IkItemType.Ids.Txt)
@@ -107,7 +107,7 @@ namespace IkModel
             // 获取纯文本对象。
             string txt = this.ReadTextData();
 
-            RichEditControl rec = new RichEditControl();
+            using RichEditControl rec = new RichEditControl();
             // The stored text is loaded as RTF markup, so the search runs over the rendered text
             // and not over the tags.
             rec.RtfText = txt;
@@ -119,7 +119,7 @@ namespace IkModel
         {
             byte[] pdfData = this.ReadBinaryData();
 
-            PdfViewer pdf = new PdfViewer();
+            using PdfViewer pdf = new PdfViewer();
 
             MemoryStream ms = new MemoryStream(pdfData);
             pdf.LoadDocument(ms);

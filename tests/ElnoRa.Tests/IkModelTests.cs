@@ -124,13 +124,17 @@ namespace ElnoRa.Tests
             IkUserFile file = Add(project, null, new IkUserFile(), "旧名", IkItemType.Ids.Rtf, "");
             file.Option.Name = "新名";
             Assert.Equal(IkRtn.Success, file.Option.Save());
+            // A second save writes the same values: nothing is escaped twice.
+            project.Option.Name = "知&库";
             project.Option.Psw = "密码";
+            Assert.Equal(IkRtn.None, project.Option.Save());
             Assert.Equal(IkRtn.None, project.Option.Save());
             project.Commit();
 
             project = Reopen(project);
             Assert.Equal("新名", project.Files[0].Option.Name);
             Assert.Equal("", project.Files[0].ReadTextData());
+            Assert.Equal("知&库", project.Option.Name);
             Assert.Equal("密码", project.Option.Psw);
             project.Df.CloseFile();
         }

@@ -238,11 +238,13 @@ namespace ElnoRa.Tests
                 Assert.Equal(IkRtn.Cancel, w.Main.OpenProject(null));
                 Assert.Equal(path, w.Context.Project.Df.Path);
 
-                // A refused password leaves no project open.
+                // A refused password leaves no project open and the file free to open again.
                 w.Main.CloseProject();
                 MainWindow.Answer<frmConfirmPsw>(f => Find(f, "btnCancel").PerformClick());
                 Assert.Equal(IkRtn.Cancel, w.Main.OpenProject(path));
                 Assert.Null(w.Context.Project);
+                MainWindow.Fill<frmConfirmPsw>("txtPsw", "密码");
+                Assert.Equal(IkRtn.Ok, w.Main.OpenProject(path));
             }
         }
 
@@ -537,17 +539,23 @@ namespace ElnoRa.Tests
             using (MainWindow w = new MainWindow())
             {
                 string path = w.OpenNew();
+                IkFold fold = w.NewFold("fold");
                 IkUserFile file = w.NewRtf("old");
                 frmFileBase frm = w.Open(file);
                 w.Context.ProjectTree.FocusedNode = file.Node;
-                MainWindow.Fill<frmRenameObj>("txtNewName", "新名");
+                MainWindow.Fill<frmRenameObj>("txtNewName", "新&名");
+                Click(w.Items.Rename);
+                w.Context.ProjectTree.FocusedNode = fold.Node;
+                MainWindow.Fill<frmRenameObj>("txtNewName", "R&D");
                 Click(w.Items.Rename);
 
-                Assert.Equal("新名", file.Node[0]);
-                Assert.Equal("新名", frm.Text);
+                Assert.Equal("新&名", file.Node[0]);
+                Assert.Equal("新&名", frm.Text);
+                Assert.Equal("R&D", fold.Node[0]);
                 w.Main.CloseProject();
                 IkProject project = MainWindow.Reopen(path);
-                Assert.Equal("新名", project.Files[0].Option.Name);
+                Assert.Equal("新&名", project.Files[0].Option.Name);
+                Assert.Equal("R&D", project.Folds[0].Option.Name);
                 project.Df.CloseFile();
             }
         }
@@ -627,6 +635,7 @@ namespace ElnoRa.Tests
                 byte[] pdf = IkModelTests.Pdf("exported");
                 w.Import("a.pdf", pdf, IkItemType.Ids.Pdf, fold);
                 w.Import("t.txt", Utf8("文本"), IkItemType.Ids.Txt, fold);
+                w.Import("README", Utf8("无后缀"), IkItemType.Ids.Txt, fold);
                 w.Context.ProjectTree.Selection.Clear();
                 w.Context.ProjectTree.Selection.Add(fold.Node);
 
@@ -637,6 +646,7 @@ namespace ElnoRa.Tests
 
                 Assert.Equal(pdf, File.ReadAllBytes(Path.Combine(target, "fold", "a.pdf")));
                 Assert.Equal("文本", File.ReadAllText(Path.Combine(target, "fold", "t.txt")));
+                Assert.Equal("无后缀", File.ReadAllText(Path.Combine(target, "fold", "README")));
             }
         }
 
@@ -708,12 +718,12 @@ namespace ElnoRa.Tests
             {
                 string path = w.OpenNew();
                 MainWindow.AnswerBox(DialogResult.OK);
-                MainWindow.Fill<frmSetPassword>("txtCurrPsw", "", "txtNewPsw", "新密码", "txtRetypePsw", "新密码");
+                MainWindow.Fill<frmSetPassword>("txtCurrPsw", "", "txtNewPsw", "新\"密&码", "txtRetypePsw", "新\"密&码");
                 Click(w.Items.SetPassword);
 
                 w.Main.CloseProject();
                 IkProject project = MainWindow.Reopen(path);
-                Assert.Equal("新密码", project.Option.Psw);
+                Assert.Equal("新\"密&码", project.Option.Psw);
                 project.Df.CloseFile();
             }
         }
@@ -727,15 +737,19 @@ namespace ElnoRa.Tests
                 frmDoc frm = (frmDoc)w.Open(w.Import("b.docx", IkModelTests.Docx("before after"), IkItemType.Ids.Docx));
                 frm.RichEditor.Select(7, 0);
                 UcArgInsertCode arg = new UcArgInsertCode(w.Context);
-                arg.BuildArg(frm, "public int x;", IkParserId.Ids.CSharp);
+                arg.BuildArg(frm, "/* one\ntwo */\npublic string s = \"\\\"\"; int x; List<T> y;", IkParserId.Ids.CSharp);
                 Assert.Equal(IkRtn.Success, w.Model.InsertCode(arg));
 
+                // A comment keeps its lines, "<" stays text, and an escaped quote does not end the string.
                 string text = frm.RichEditor.Text;
                 Assert.StartsWith("before ", text);
-                Assert.Contains("public int x;", text);
+                Assert.Contains("/* one\ntwo */", text);
+                Assert.Contains("public string s = \"\\\"\"; int x; List<T> y;", text);
                 int at = text.IndexOf("public");
                 frm.RichEditor.Select(at, 6);
                 Assert.NotEqual(System.Drawing.Color.Black.ToArgb(), frm.RichEditor.SelectionColor.ToArgb());
+                frm.RichEditor.Select(text.IndexOf("int x"), 3);
+                Assert.Equal(System.Drawing.Color.Blue.ToArgb(), frm.RichEditor.SelectionColor.ToArgb());
             }
         }
 

@@ -114,7 +114,7 @@ namespace IkControl
 
         private void IkKbTree_AfterCollapse(object sender, NodeEventArgs e)
         {
-            e.Node.ImageIndex = e.Node.SelectImageIndex = 1;
+            e.Node.ImageIndex = e.Node.SelectImageIndex = 15;
         }
 
         private void IkKbTree_AfterDragNode(object sender, NodeEventArgs e)
@@ -615,12 +615,12 @@ namespace IkControl
                 if(root.Tag is IkUserFile)
                 {
                     IkUserFile file = root.Tag as IkUserFile;
-                    sb.Append(tab + "<BaseFile Caption='" + file.Option.Name + "' FullName='" + file.Data.Name + "' />\r\n");
+                    sb.Append(tab + "<BaseFile Caption='" + IkGlobal.IkText.FormatValueByXMLKeyWord(file.Option.Name) + "' FullName='" + file.Data.Name + "' />\r\n");
                 }
                 else if(root.Tag is IkFold)
                 {
                     IkFold fold = root.Tag as IkFold;
-                    sb.Append(tab + "<BaseFold Caption='" + fold.Option.Name + "' FullName='" + fold.Data.Name + "' >\r\n");
+                    sb.Append(tab + "<BaseFold Caption='" + IkGlobal.IkText.FormatValueByXMLKeyWord(fold.Option.Name) + "' FullName='" + fold.Data.Name + "' >\r\n");
                     OutputXml(sb, root, tab + "	");
                     sb.Append(tab + "</BaseFold>\r\n");
                 }
@@ -638,12 +638,12 @@ namespace IkControl
                 if (node.Tag is IkUserFile)
                 {
                     IkUserFile file = node.Tag as IkUserFile;
-                    text.Append(tabs + "<BaseFile Caption='" + file.Option.Name + "' FullName='" + file.Data.Name + "' />\r\n");
+                    text.Append(tabs + "<BaseFile Caption='" + IkGlobal.IkText.FormatValueByXMLKeyWord(file.Option.Name) + "' FullName='" + file.Data.Name + "' />\r\n");
                 }
                 else if (node.Tag is IkFold)
                 {
                     IkFold fold = node.Tag as IkFold;
-                    text.Append(tabs + "<BaseFold Caption='" + fold.Option.Name + "' FullName='" + fold.Data.Name + "' >\r\n");
+                    text.Append(tabs + "<BaseFold Caption='" + IkGlobal.IkText.FormatValueByXMLKeyWord(fold.Option.Name) + "' FullName='" + fold.Data.Name + "' >\r\n");
                     OutputXml(text, node, tabs + "	");
                     text.Append(tabs + "</BaseFold>\r\n");
                 }

@@ -374,9 +374,7 @@ namespace IkIde.Ide
 
             CmdSetDoubleParagraphSpacing = new SetDoubleParagraphSpacingItem();
             CmdSetDoubleParagraphSpacing.Id = BarManager.GetNewItemId();
-            // This name repeats the one given to the 1.5 spacing item, so a lookup by name finds
-            // only one of the two items.
-            CmdSetDoubleParagraphSpacing.Name = "CmdSetSesquialteralParagraphSpacing";
+            CmdSetDoubleParagraphSpacing.Name = "CmdSetDoubleParagraphSpacing";
 
 
             CmdShowLineSpacingForm = new ShowLineSpacingFormItem();
@@ -636,7 +634,7 @@ namespace IkIde.Ide
             _repFontSizeEdit.Control = _defaultRichEdit;
             _repFontSizeEdit.Name = "RepFontSizeEdit";
             CmdChangeFontSize.Edit = _repFontSizeEdit;
-            ((System.ComponentModel.ISupportInitialize)(_repFontSizeEdit)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(_repFontSizeEdit)).EndInit();
 
             FontBar = new DevExpress.XtraRichEdit.UI.FontBar();
             FontBar.Visible = false;            

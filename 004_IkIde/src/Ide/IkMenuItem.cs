@@ -132,9 +132,8 @@ namespace IkIde.Ide
             barShortcut = new BarShortcut((Keys.Delete));
             Delete = InitMenuItem("删除...", "Delete", barShortcut, IkImages.DeleteFile);
 
-            barShortcut = new BarShortcut((Keys.O | Keys.Control));
-            // Ctrl+O is also OpenProjet's shortcut; both items carry the same key.
-            OpenFile = InitMenuItem("打开文件(&O)", "OpenFile", barShortcut, IkImages.OpenedFile);
+            // No shortcut: Ctrl+O is OpenProjet's.
+            OpenFile = InitMenuItem("打开文件(&O)", "OpenFile", IkImages.OpenedFile);
 
         }
 

@@ -144,9 +144,8 @@ namespace IkIde.Ide
 
             shortCut = new BarShortcut(Keys.Delete);
             Delete = InitMenuItem("Delete...", "Delete", shortCut, IkImages.DeleteFile);
-            // Ctrl+O is also the shortcut of OpenProjet.
-            shortCut = new BarShortcut(Keys.O | Keys.Control);
-            OpenFile = InitMenuItem("&OpenFile", "OpenFile", shortCut, IkImages.OpenedFile);
+            // No shortcut: Ctrl+O is the shortcut of OpenProjet.
+            OpenFile = InitMenuItem("&OpenFile", "OpenFile", IkImages.OpenedFile);
             #endregion
         }
 

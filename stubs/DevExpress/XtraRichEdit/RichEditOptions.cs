@@ -2,7 +2,7 @@
 // formats and the option bags the designers set; the options are held, nothing reads them.
 namespace DevExpress.XtraRichEdit
 {
-    public enum DocumentFormat { OpenXml, Doc }
+    public enum DocumentFormat { OpenXml }
 
     public enum RichEditViewType { Simple }
 
